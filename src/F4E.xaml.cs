@@ -19,7 +19,7 @@ namespace F4E
         /// <summary>
         /// For each tab on the main interface
         /// </summary>
-        private enum Tabs
+        public enum Tabs
         {
             /// <summary>
             /// Values run 0 to 3 in declared order, so reordering changes the number each tab maps
@@ -34,7 +34,7 @@ namespace F4E
         /// <summary>
         /// The group for control remapping, used to determine which dictionary to search through given the KPV name. NOTE: Update "void_int_int_int jsHandler" when adding/removing members
         /// </summary>
-        private enum ControlsGroup
+        public enum ControlsGroup
         {
             /// <summary>
             /// Values run 0 to 3 in declared order, so inserting a member shifts every later value.

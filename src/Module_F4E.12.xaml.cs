@@ -1,10 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using AMS = ContactControl.AMS;
 using SDX = SharpDX;
 using SDXDI = SharpDX.DirectInput;
-using CTRLS = ContactControl.Controls;
 
 namespace F4E
 {

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Media.Animation;
-using AMC;
 using AMS;
 using System.Windows.Threading;
 using System.IO;
@@ -31,7 +30,7 @@ namespace F4E
             // Values longer than 19 characters are cut off at this buffer size, so only short
             // integers come back intact.
             StringBuilder ReturnedString = new StringBuilder(20);
-            uint ReturnValue;
+            int ReturnValue;
 
             // A missing file or key yields the default "0", which selects the first enumerated
             // device. Text that is not an integer makes Convert.ToInt32 throw a FormatException.
@@ -129,104 +128,6 @@ namespace F4E
             }
 
             read_settings();
-        }
-
-        /// <summary>
-        /// Exactly one tab button is disabled, which marks it as the current tab, and only its
-        /// content panel is visible.
-        /// </summary>
-        void SetTab(Tabs tab)
-        {
-            switch (tab)
-            {
-                case Tabs.General:
-                    btn_tab_general.IsEnabled = false;
-                    btn_tab_controls.IsEnabled = true;
-                    btn_tab_sharedcockpit.IsEnabled = true;
-                    btn_tab_sounds.IsEnabled = true;
-
-                    stk_content_general.Visibility = Visibility.Visible;
-                    stk_content_controls.Visibility = Visibility.Collapsed;
-                    stk_content_sharedcockpit.Visibility = Visibility.Collapsed;
-                    stk_content_sounds.Visibility = Visibility.Collapsed;
-                    break;
-                case Tabs.Controls:
-                    btn_tab_general.IsEnabled = true;
-                    btn_tab_controls.IsEnabled = false;
-                    btn_tab_sharedcockpit.IsEnabled = true;
-                    btn_tab_sounds.IsEnabled = true;
-
-                    stk_content_general.Visibility = Visibility.Collapsed;
-                    stk_content_controls.Visibility = Visibility.Visible;
-                    stk_content_sharedcockpit.Visibility = Visibility.Collapsed;
-                    stk_content_sounds.Visibility = Visibility.Collapsed;
-                    break;
-                case Tabs.SharedCockpit:
-                    btn_tab_general.IsEnabled = true;
-                    btn_tab_controls.IsEnabled = true;
-                    btn_tab_sharedcockpit.IsEnabled = false;
-                    btn_tab_sounds.IsEnabled = true;
-
-                    stk_content_general.Visibility = Visibility.Collapsed;
-                    stk_content_controls.Visibility = Visibility.Collapsed;
-                    stk_content_sharedcockpit.Visibility = Visibility.Visible;
-                    stk_content_sounds.Visibility = Visibility.Collapsed;
-                    break;
-                case Tabs.Sounds:
-                    btn_tab_general.IsEnabled = true;
-                    btn_tab_controls.IsEnabled = true;
-                    btn_tab_sharedcockpit.IsEnabled = true;
-                    btn_tab_sounds.IsEnabled = false;
-
-                    stk_content_general.Visibility = Visibility.Collapsed;
-                    stk_content_controls.Visibility = Visibility.Collapsed;
-                    stk_content_sharedcockpit.Visibility = Visibility.Collapsed;
-                    stk_content_sounds.Visibility = Visibility.Visible;
-                    break;
-            }
-        }
-
-        /// <summary>
-        /// Keeps the group combo box in step with the visible grid. The indices 0 to 3 must match
-        /// the item order of cmb_controls_group.
-        /// </summary>
-        void SetControlsGroup(ControlsGroup group)
-        {
-            switch(group)
-            {
-                case ControlsGroup.Flight: 
-                    cmb_controls_group.SelectedIndex = 0;
-
-                    grd_controls_flightcontrols.Visibility = Visibility.Visible;
-                    grd_controls_enginecontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_weaponcontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_misccontrols.Visibility = Visibility.Collapsed;
-                    break;
-                case ControlsGroup.Engine:
-                    cmb_controls_group.SelectedIndex = 1;
-
-                    grd_controls_flightcontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_enginecontrols.Visibility = Visibility.Visible;
-                    grd_controls_weaponcontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_misccontrols.Visibility = Visibility.Collapsed;
-                    break;
-                case ControlsGroup.Weapon:
-                    cmb_controls_group.SelectedIndex = 2;
-
-                    grd_controls_flightcontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_enginecontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_weaponcontrols.Visibility = Visibility.Visible;
-                    grd_controls_misccontrols.Visibility = Visibility.Collapsed;
-                    break;
-                case ControlsGroup.Misc:
-                    cmb_controls_group.SelectedIndex = 3;
-
-                    grd_controls_flightcontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_enginecontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_weaponcontrols.Visibility = Visibility.Collapsed;
-                    grd_controls_misccontrols.Visibility = Visibility.Visible;
-                    break;
-            }
         }
 
         private void cmi_controls_flightcontrols_Selected(object sender, RoutedEventArgs e)

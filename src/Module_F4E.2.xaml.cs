@@ -1,4 +1,3 @@
-using EDMloader;
 using System;
 using System.IO;
 using System.Text;
@@ -69,14 +68,14 @@ namespace F4E
                 fradio.tcn = readerf.ReadUInt32();
                 rradio.tcn = readerr.ReadUInt32();
 
-                // Radio frequencies are stored scaled by 100, so 11850 is shown as 118.50.
-                COMFREQ.Value = fradio.ac_ch[0] * 0.01f;
-                // ADF values are stored scaled by 10, so 1000 is shown as 100.0.
-                ADFFREQ.Value = (float)fradio.aadf_ch[0]*0.1f;
                 comch = 1;
                 adfch = 1;
                 comfr = true;
                 adffr = true;
+                // Radio frequencies are stored scaled by 100, so 11850 is shown as 118.50.
+                COMFREQ.Value = fradio.ac_ch[0] * 0.01f;
+                // ADF values are stored scaled by 10, so 1000 is shown as 100.0.
+                ADFFREQ.Value = (float)fradio.aadf_ch[0]*0.1f;
                 COMAUXCH.SelectedIndex = 1;
                 ADFAUXCH.SelectedIndex = 1;
                 COMFREQCH.Value = (short)comch;
@@ -151,12 +150,12 @@ namespace F4E
 
                 rradio.adf_manf = 2000;
 
-                COMFREQ.Value = fradio.ac_ch[0] * 0.01f;
-                ADFFREQ.Value = (float)fradio.aadf_ch[0] * 0.1f;
                 comch = 1;
                 adfch = 1;
                 comfr = true;
                 adffr = true;
+                COMFREQ.Value = fradio.ac_ch[0] * 0.01f;
+                ADFFREQ.Value = (float)fradio.aadf_ch[0] * 0.1f;
                 COMAUXCH.SelectedIndex = 1;
                 ADFAUXCH.SelectedIndex = 1;
                 COMFREQCH.Value = (short)comch;

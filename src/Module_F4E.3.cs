@@ -2,13 +2,9 @@ using System.CodeDom;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.Sockets;
 using Microsoft.Win32;
-using F4SharedMem;
-using F4SharedMem.Headers;
 using Xceed.Wpf.Toolkit;
 using SharpDX.Multimedia;
 using SharpDX.DirectSound;
-using F4Utils.Process;
-using F4Utils;
 using System.Windows;
 using System.Windows.Interop;
 

@@ -554,25 +554,5 @@ public partial class Module_F4E : UserControl
       this.cbinvert_axis_fs.Checked += new RoutedEventHandler(this.SetAxisInvert);
       this.cbtoggle.Checked += new RoutedEventHandler(this.SetToggle);
     }
-
-    internal System.Windows.Controls.Grid grd_assignkey;
-    internal System.Windows.Controls.CheckBox cbinvert_axis;
-    internal System.Windows.Controls.CheckBox cbtoggle;
-    internal System.Windows.Controls.CheckBox cbon_release;
-    internal System.Windows.Controls.CheckBox cbmulti_button;
-    internal System.Windows.Controls.CheckBox cbctrl_mod;
-    internal System.Windows.Controls.CheckBox cbalt_mod;
-
-    internal System.Windows.Controls.CheckBox cbshift_mod;
-    internal System.Windows.Controls.Grid grd_assignkey_fs;
-    internal System.Windows.Controls.CheckBox cbinvert_axis_fs;
-
-    internal System.Windows.Controls.CheckBox cbon_release_fs;
-    internal System.Windows.Controls.CheckBox cbmulti_button_fs;
-
-    internal System.Windows.Controls.CheckBox cbctrl_mod_fs;
-
-    internal System.Windows.Controls.CheckBox cbalt_mod_fs;
-    internal System.Windows.Controls.CheckBox cbshift_mod_fs;
   }
 }

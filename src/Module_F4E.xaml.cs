@@ -26,22 +26,11 @@ namespace F4E
         bool comfr = false;
         bool adffr = false;
 
-        Int16 ctrlid;
         Int16 fscid;
 
-        Button ctb;
         Button[] amsjb = { };
         Button[] amskb = { };
         Button[] amsjab = { };
-        AMS.KeyButtonMappingInstance2[] amsk = { };
-        AMS.KeyButtonMappingInstance2[] amsj = { };
-        AMS.AxisMappingInstance[] amsja = { };
-
-        AMS.KeyButtonMappingInstance2 oamsj;
-        AMS.KeyButtonMappingInstance2 oamsk;
-        AMS.AxisMappingInstance oamsja;
-
-        int amsjkid = -1;
 
         int aoatonedev = -1;
         int throttlegatedev = -1;
@@ -462,13 +451,6 @@ namespace F4E
         }
         #endregion
         #region Tabs
-        public enum Tabs
-        {
-            General,
-            Controls,
-            SharedCockpit,
-            Sounds
-        }
         /// <summary>
         /// Exactly one content panel is shown and given the selected style. Every other tab is
         /// collapsed and deselected.
@@ -522,14 +504,6 @@ namespace F4E
         }
         #endregion
         #region Controls Group
-
-        public enum ControlsGroup
-        {
-            Flight,
-            Engine,
-            Weapon,
-            Misc
-        }
 
         /// <summary>
         /// The combo box index follows the enum order 0 to 3, so changing the enum order also
