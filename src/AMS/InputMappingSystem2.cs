@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Input;
+// SharpDX.DirectInput has a Key of its own.
+using Key = System.Windows.Input.Key;
 using System.Threading;
 using SharpDX.DirectInput;
 
