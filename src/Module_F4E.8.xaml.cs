@@ -13,7 +13,7 @@ namespace F4E
     {
         #region GUI callback methods
         /// <summary>
-        /// Handler for the alternate and control modifier check boxes. ctrlid selects which amsj
+        /// Handler for the alternate modifier check boxes. ctrlid selects which amsj
         /// entry the change belongs to, and that entry's amod takes the box's new state. If the
         /// entry already has an input assigned and the new combination clashes, both amod and the
         /// box are put back. Every branch reads IsChecked.Value, so a box left in the indeterminate
@@ -626,39 +626,35 @@ namespace F4E
                     }
                     break;
                 case 55:
-                    // Cases 55 to 57 read their state from cbctrl_mod rather than cbalt_mod, store
-                    // it in amod, and flip cbctrl_mod on revert. In any edit, the box that is
-                    // read, the box that is negated and the box that is reverted must stay the
-                    // same one.
-                    amsj[51].amod = cbctrl_mod.IsChecked.Value;
+                    amsj[51].amod = cbalt_mod.IsChecked.Value;
                     if (amsj[51].HasEvent())
                     {
                         if (amsj[51].GetPOVID() > -1 ? !check_pov_duplicate(amsj[51].GetGuid(), amsj[51].GetPOVID(), (int)amsj[51].GetData(), 51) : !check_button_duplicate(amsj[51].GetGuid(), amsj[51].GetButtonID(), (int)amsj[51].GetData(), 51))
                         {
-                            amsj[51].amod = !cbctrl_mod.IsChecked.Value;
-                            cbctrl_mod.IsChecked = !cbctrl_mod.IsChecked;
+                            amsj[51].amod = !cbalt_mod.IsChecked.Value;
+                            cbalt_mod.IsChecked = !cbalt_mod.IsChecked;
                         }
                     }
                     break;
                 case 56:
-                    amsj[52].amod = cbctrl_mod.IsChecked.Value;
+                    amsj[52].amod = cbalt_mod.IsChecked.Value;
                     if (amsj[52].HasEvent())
                     {
                         if (amsj[52].GetPOVID() > -1 ? !check_pov_duplicate(amsj[52].GetGuid(), amsj[52].GetPOVID(), (int)amsj[52].GetData(), 52) : !check_button_duplicate(amsj[52].GetGuid(), amsj[52].GetButtonID(), (int)amsj[52].GetData(), 52))
                         {
-                            amsj[52].amod = !cbctrl_mod.IsChecked.Value;
-                            cbctrl_mod.IsChecked = !cbctrl_mod.IsChecked;
+                            amsj[52].amod = !cbalt_mod.IsChecked.Value;
+                            cbalt_mod.IsChecked = !cbalt_mod.IsChecked;
                         }
                     }
                     break;
                 case 57:
-                    amsj[53].amod = cbctrl_mod.IsChecked.Value;
+                    amsj[53].amod = cbalt_mod.IsChecked.Value;
                     if (amsj[53].HasEvent())
                     {
                         if (amsj[53].GetPOVID() > -1 ? !check_pov_duplicate(amsj[53].GetGuid(), amsj[53].GetPOVID(), (int)amsj[53].GetData(), 53) : !check_button_duplicate(amsj[53].GetGuid(), amsj[53].GetButtonID(), (int)amsj[53].GetData(), 53))
                         {
-                            amsj[53].amod = !cbctrl_mod.IsChecked.Value;
-                            cbctrl_mod.IsChecked = !cbctrl_mod.IsChecked;
+                            amsj[53].amod = !cbalt_mod.IsChecked.Value;
+                            cbalt_mod.IsChecked = !cbalt_mod.IsChecked;
                         }
                     }
                     break;

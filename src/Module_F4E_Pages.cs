@@ -42,13 +42,13 @@ namespace F4E
                         // false result triggers the rollback below.
                         if (!((amsj[0].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[0].GetGuid(), amsj[0].GetPOVID(), (int)amsj[0].GetData(), 0) : this.check_button_duplicate(amsj[0].GetGuid(), amsj[0].GetButtonID(), (int)amsj[0].GetData(), 0)))
                         {
-                            // Order matters here. bmod is computed from IsChecked before the next
+                            // Order matters here. brmod is computed from IsChecked before the next
                             // line flips the checkbox, so swapping the two lines would store the
                             // opposite value. Worked case: the user ticks the box, so IsChecked is
-                            // true and brmod becomes true. The check returns false, so bmod
+                            // true and brmod becomes true. The check returns false, so brmod
                             // becomes false and the checkbox is set back to false. After this
-                            // pair, bmod always equals the checkbox's final state.
-                            amsj[0].bmod = !cbon_release.IsChecked.Value;
+                            // pair, brmod always equals the checkbox's final state.
+                            amsj[0].brmod = !cbon_release.IsChecked.Value;
                             // In WPF, setting IsChecked from code raises the CheckBox's Checked or
                             // Unchecked event, though not Click. If this method is attached to
                             // Checked or Unchecked, it runs again with the reverted value and
@@ -67,10 +67,10 @@ namespace F4E
                     if (amsj[1].HasEvent())
                     {
                         // The check is the same as for amsj[0], with index 1 passed as the entry's
-                        // own position. A false result reverts both bmod and the checkbox.
+                        // own position. A false result reverts both brmod and the checkbox.
                         if (!((amsj[1].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[1].GetGuid(), amsj[1].GetPOVID(), (int)amsj[1].GetData(), 1) : this.check_button_duplicate(amsj[1].GetGuid(), amsj[1].GetButtonID(), (int)amsj[1].GetData(), 1)))
                         {
-                            amsj[1].bmod = !cbon_release.IsChecked.Value;
+                            amsj[1].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -94,7 +94,7 @@ namespace F4E
                             // result flips cbon_release_fs back.
                             if (!((amsj[2].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[2].GetGuid(), amsj[2].GetPOVID(), (int)amsj[2].GetData(), 2) : this.check_button_duplicate(amsj[2].GetGuid(), amsj[2].GetButtonID(), (int)amsj[2].GetData(), 2)))
                             {
-                                amsj[2].bmod = !cbon_release_fs.IsChecked.Value;
+                                amsj[2].brmod = !cbon_release_fs.IsChecked.Value;
                                 // The rollback for the fscid entries flips cbon_release_fs, the
                                 // same box the value was read from. It does not flip cbon_release.
                                 cbon_release_fs.IsChecked = new bool?(!cbon_release_fs.IsChecked.Value);
@@ -111,7 +111,7 @@ namespace F4E
                             // passed. A false result flips cbon_release_fs back.
                             if (!((amsj[3].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[3].GetGuid(), amsj[3].GetPOVID(), (int)amsj[3].GetData(), 3) : this.check_button_duplicate(amsj[3].GetGuid(), amsj[3].GetButtonID(), (int)amsj[3].GetData(), 3)))
                             {
-                                amsj[3].bmod = !cbon_release_fs.IsChecked.Value;
+                                amsj[3].brmod = !cbon_release_fs.IsChecked.Value;
                                 cbon_release_fs.IsChecked = new bool?(!cbon_release_fs.IsChecked.Value);
                             }
                         }
@@ -129,7 +129,7 @@ namespace F4E
                         // flips cbon_release_fs back.
                         if (!((amsj[4].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[4].GetGuid(), amsj[4].GetPOVID(), (int)amsj[4].GetData(), 4) : this.check_button_duplicate(amsj[4].GetGuid(), amsj[4].GetButtonID(), (int)amsj[4].GetData(), 4)))
                         {
-                            amsj[4].bmod = !cbon_release_fs.IsChecked.Value;
+                            amsj[4].brmod = !cbon_release_fs.IsChecked.Value;
                             cbon_release_fs.IsChecked = new bool?(!cbon_release_fs.IsChecked.Value);
                             break;
                         }
@@ -145,7 +145,7 @@ namespace F4E
                     {
                         if (!((amsj[5].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[5].GetGuid(), amsj[5].GetPOVID(), (int)amsj[5].GetData(), 5) : this.check_button_duplicate(amsj[5].GetGuid(), amsj[5].GetButtonID(), (int)amsj[5].GetData(), 5)))
                         {
-                            amsj[5].bmod = !cbon_release.IsChecked.Value;
+                            amsj[5].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -158,7 +158,7 @@ namespace F4E
                     {
                         if (!((amsj[6].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[6].GetGuid(), amsj[6].GetPOVID(), (int)amsj[6].GetData(), 6) : this.check_button_duplicate(amsj[6].GetGuid(), amsj[6].GetButtonID(), (int)amsj[6].GetData(), 6)))
                         {
-                            amsj[6].bmod = !cbon_release.IsChecked.Value;
+                            amsj[6].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -171,7 +171,7 @@ namespace F4E
                     {
                         if (!((amsj[7].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[7].GetGuid(), amsj[7].GetPOVID(), (int)amsj[7].GetData(), 7) : this.check_button_duplicate(amsj[7].GetGuid(), amsj[7].GetButtonID(), (int)amsj[7].GetData(), 7)))
                         {
-                            amsj[7].bmod = !cbon_release.IsChecked.Value;
+                            amsj[7].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -184,7 +184,7 @@ namespace F4E
                     {
                         if (!((amsj[8].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[8].GetGuid(), amsj[8].GetPOVID(), (int)amsj[8].GetData(), 8) : this.check_button_duplicate(amsj[8].GetGuid(), amsj[8].GetButtonID(), (int)amsj[8].GetData(), 8)))
                         {
-                            amsj[8].bmod = !cbon_release.IsChecked.Value;
+                            amsj[8].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -197,7 +197,7 @@ namespace F4E
                     {
                         if (!((amsj[9].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[9].GetGuid(), amsj[9].GetPOVID(), (int)amsj[9].GetData(), 9) : this.check_button_duplicate(amsj[9].GetGuid(), amsj[9].GetButtonID(), (int)amsj[9].GetData(), 9)))
                         {
-                            amsj[9].bmod = !cbon_release.IsChecked.Value;
+                            amsj[9].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -210,7 +210,7 @@ namespace F4E
                     {
                         if (!((amsj[10].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[10].GetGuid(), amsj[10].GetPOVID(), (int)amsj[10].GetData(), 10) : this.check_button_duplicate(amsj[10].GetGuid(), amsj[10].GetButtonID(), (int)amsj[10].GetData(), 10)))
                         {
-                            amsj[10].bmod = !cbon_release.IsChecked.Value;
+                            amsj[10].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -223,7 +223,7 @@ namespace F4E
                     {
                         if (!((amsj[11].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[11].GetGuid(), amsj[11].GetPOVID(), (int)amsj[11].GetData(), 11) : this.check_button_duplicate(amsj[11].GetGuid(), amsj[11].GetButtonID(), (int)amsj[11].GetData(), 11)))
                         {
-                            amsj[11].bmod = !cbon_release.IsChecked.Value;
+                            amsj[11].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -236,7 +236,7 @@ namespace F4E
                     {
                         if (!((amsj[12].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[12].GetGuid(), amsj[12].GetPOVID(), (int)amsj[12].GetData(), 12) : this.check_button_duplicate(amsj[12].GetGuid(), amsj[12].GetButtonID(), (int)amsj[12].GetData(), 12)))
                         {
-                            amsj[12].bmod = !cbon_release.IsChecked.Value;
+                            amsj[12].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -249,7 +249,7 @@ namespace F4E
                     {
                         if (!((amsj[13].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[13].GetGuid(), amsj[13].GetPOVID(), (int)amsj[13].GetData(), 13) : this.check_button_duplicate(amsj[13].GetGuid(), amsj[13].GetButtonID(), (int)amsj[13].GetData(), 13)))
                         {
-                            amsj[13].bmod = !cbon_release.IsChecked.Value;
+                            amsj[13].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -262,7 +262,7 @@ namespace F4E
                     {
                         if (!((amsj[14].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[14].GetGuid(), amsj[14].GetPOVID(), (int)amsj[14].GetData(), 14) : this.check_button_duplicate(amsj[14].GetGuid(), amsj[14].GetButtonID(), (int)amsj[14].GetData(), 14)))
                         {
-                            amsj[14].bmod = !cbon_release.IsChecked.Value;
+                            amsj[14].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -275,7 +275,7 @@ namespace F4E
                     {
                         if (!((amsj[15].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[15].GetGuid(), amsj[15].GetPOVID(), (int)amsj[15].GetData(), 15) : this.check_button_duplicate(amsj[15].GetGuid(), amsj[15].GetButtonID(), (int)amsj[15].GetData(), 15)))
                         {
-                            amsj[15].bmod = !cbon_release.IsChecked.Value;
+                            amsj[15].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -288,7 +288,7 @@ namespace F4E
                     {
                         if (!((amsj[16].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[16].GetGuid(), amsj[16].GetPOVID(), (int)amsj[16].GetData(), 16) : this.check_button_duplicate(amsj[16].GetGuid(), amsj[16].GetButtonID(), (int)amsj[16].GetData(), 16)))
                         {
-                            amsj[16].bmod = !cbon_release.IsChecked.Value;
+                            amsj[16].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -301,7 +301,7 @@ namespace F4E
                     {
                         if (!((amsj[17].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[17].GetGuid(), amsj[17].GetPOVID(), (int)amsj[17].GetData(), 17) : this.check_button_duplicate(amsj[17].GetGuid(), amsj[17].GetButtonID(), (int)amsj[17].GetData(), 17)))
                         {
-                            amsj[17].bmod = !cbon_release.IsChecked.Value;
+                            amsj[17].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -314,7 +314,7 @@ namespace F4E
                     {
                         if (!((amsj[18].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[18].GetGuid(), amsj[18].GetPOVID(), (int)amsj[18].GetData(), 18) : this.check_button_duplicate(amsj[18].GetGuid(), amsj[18].GetButtonID(), (int)amsj[18].GetData(), 18)))
                         {
-                            amsj[18].bmod = !cbon_release.IsChecked.Value;
+                            amsj[18].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -327,7 +327,7 @@ namespace F4E
                     {
                         if (!((amsj[19].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[19].GetGuid(), amsj[19].GetPOVID(), (int)amsj[19].GetData(), 19) : this.check_button_duplicate(amsj[19].GetGuid(), amsj[19].GetButtonID(), (int)amsj[19].GetData(), 19)))
                         {
-                            amsj[19].bmod = !cbon_release.IsChecked.Value;
+                            amsj[19].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -340,7 +340,7 @@ namespace F4E
                     {
                         if (!((amsj[20].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[20].GetGuid(), amsj[20].GetPOVID(), (int)amsj[20].GetData(), 20) : this.check_button_duplicate(amsj[20].GetGuid(), amsj[20].GetButtonID(), (int)amsj[20].GetData(), 20)))
                         {
-                            amsj[20].bmod = !cbon_release.IsChecked.Value;
+                            amsj[20].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -353,7 +353,7 @@ namespace F4E
                     {
                         if (!((amsj[21].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[21].GetGuid(), amsj[21].GetPOVID(), (int)amsj[21].GetData(), 21) : this.check_button_duplicate(amsj[21].GetGuid(), amsj[21].GetButtonID(), (int)amsj[21].GetData(), 21)))
                         {
-                            amsj[21].bmod = !cbon_release.IsChecked.Value;
+                            amsj[21].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -366,7 +366,7 @@ namespace F4E
                     {
                         if (!((amsj[22].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[22].GetGuid(), amsj[22].GetPOVID(), (int)amsj[22].GetData(), 22) : this.check_button_duplicate(amsj[22].GetGuid(), amsj[22].GetButtonID(), (int)amsj[22].GetData(), 22)))
                         {
-                            amsj[22].bmod = !cbon_release.IsChecked.Value;
+                            amsj[22].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -379,7 +379,7 @@ namespace F4E
                     {
                         if (!((amsj[23].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[23].GetGuid(), amsj[23].GetPOVID(), (int)amsj[23].GetData(), 23) : this.check_button_duplicate(amsj[23].GetGuid(), amsj[23].GetButtonID(), (int)amsj[23].GetData(), 23)))
                         {
-                            amsj[23].bmod = !cbon_release.IsChecked.Value;
+                            amsj[23].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -392,7 +392,7 @@ namespace F4E
                     {
                         if (!((amsj[24].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[24].GetGuid(), amsj[24].GetPOVID(), (int)amsj[24].GetData(), 24) : this.check_button_duplicate(amsj[24].GetGuid(), amsj[24].GetButtonID(), (int)amsj[24].GetData(), 24)))
                         {
-                            amsj[24].bmod = !cbon_release.IsChecked.Value;
+                            amsj[24].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -405,7 +405,7 @@ namespace F4E
                     {
                         if (!((amsj[25].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[25].GetGuid(), amsj[25].GetPOVID(), (int)amsj[25].GetData(), 25) : this.check_button_duplicate(amsj[25].GetGuid(), amsj[25].GetButtonID(), (int)amsj[25].GetData(), 25)))
                         {
-                            amsj[25].bmod = !cbon_release.IsChecked.Value;
+                            amsj[25].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -418,7 +418,7 @@ namespace F4E
                     {
                         if (!((amsj[26].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[26].GetGuid(), amsj[26].GetPOVID(), (int)amsj[26].GetData(), 26) : this.check_button_duplicate(amsj[26].GetGuid(), amsj[26].GetButtonID(), (int)amsj[26].GetData(), 26)))
                         {
-                            amsj[26].bmod = !cbon_release.IsChecked.Value;
+                            amsj[26].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -431,7 +431,7 @@ namespace F4E
                     {
                         if (!((amsj[27].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[27].GetGuid(), amsj[27].GetPOVID(), (int)amsj[27].GetData(), 27) : this.check_button_duplicate(amsj[27].GetGuid(), amsj[27].GetButtonID(), (int)amsj[27].GetData(), 27)))
                         {
-                            amsj[27].bmod = !cbon_release.IsChecked.Value;
+                            amsj[27].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -452,7 +452,7 @@ namespace F4E
                     {
                         if (!((amsj[28].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[28].GetGuid(), amsj[28].GetPOVID(), (int)amsj[28].GetData(), 28) : this.check_button_duplicate(amsj[28].GetGuid(), amsj[28].GetButtonID(), (int)amsj[28].GetData(), 28)))
                         {
-                            amsj[28].bmod = !cbon_release.IsChecked.Value;
+                            amsj[28].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -465,7 +465,7 @@ namespace F4E
                     {
                         if (!((amsj[29].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[29].GetGuid(), amsj[29].GetPOVID(), (int)amsj[29].GetData(), 29) : this.check_button_duplicate(amsj[29].GetGuid(), amsj[29].GetButtonID(), (int)amsj[29].GetData(), 29)))
                         {
-                            amsj[29].bmod = !cbon_release.IsChecked.Value;
+                            amsj[29].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -478,7 +478,7 @@ namespace F4E
                     {
                         if (!((amsj[30].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[30].GetGuid(), amsj[30].GetPOVID(), (int)amsj[30].GetData(), 30) : this.check_button_duplicate(amsj[30].GetGuid(), amsj[30].GetButtonID(), (int)amsj[30].GetData(), 30)))
                         {
-                            amsj[30].bmod = !cbon_release.IsChecked.Value;
+                            amsj[30].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -491,7 +491,7 @@ namespace F4E
                     {
                         if (!((amsj[31].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[31].GetGuid(), amsj[31].GetPOVID(), (int)amsj[31].GetData(), 31) : this.check_button_duplicate(amsj[31].GetGuid(), amsj[31].GetButtonID(), (int)amsj[31].GetData(), 31)))
                         {
-                            amsj[31].bmod = !cbon_release.IsChecked.Value;
+                            amsj[31].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -504,7 +504,7 @@ namespace F4E
                     {
                         if (!((amsj[32].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[32].GetGuid(), amsj[32].GetPOVID(), (int)amsj[32].GetData(), 32) : this.check_button_duplicate(amsj[32].GetGuid(), amsj[32].GetButtonID(), (int)amsj[32].GetData(), 32)))
                         {
-                            amsj[32].bmod = !cbon_release.IsChecked.Value;
+                            amsj[32].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -517,7 +517,7 @@ namespace F4E
                     {
                         if (!((amsj[33].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[33].GetGuid(), amsj[33].GetPOVID(), (int)amsj[33].GetData(), 33) : this.check_button_duplicate(amsj[33].GetGuid(), amsj[33].GetButtonID(), (int)amsj[33].GetData(), 33)))
                         {
-                            amsj[33].bmod = !cbon_release.IsChecked.Value;
+                            amsj[33].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -530,7 +530,7 @@ namespace F4E
                     {
                         if (!((amsj[34].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[34].GetGuid(), amsj[34].GetPOVID(), (int)amsj[34].GetData(), 34) : this.check_button_duplicate(amsj[34].GetGuid(), amsj[34].GetButtonID(), (int)amsj[34].GetData(), 34)))
                         {
-                            amsj[34].bmod = !cbon_release.IsChecked.Value;
+                            amsj[34].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -543,7 +543,7 @@ namespace F4E
                     {
                         if (!((amsj[35].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[35].GetGuid(), amsj[35].GetPOVID(), (int)amsj[35].GetData(), 35) : this.check_button_duplicate(amsj[35].GetGuid(), amsj[35].GetButtonID(), (int)amsj[35].GetData(), 35)))
                         {
-                            amsj[35].bmod = !cbon_release.IsChecked.Value;
+                            amsj[35].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -556,7 +556,7 @@ namespace F4E
                     {
                         if (!((amsj[36].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[36].GetGuid(), amsj[36].GetPOVID(), (int)amsj[36].GetData(), 36) : this.check_button_duplicate(amsj[36].GetGuid(), amsj[36].GetButtonID(), (int)amsj[36].GetData(), 36)))
                         {
-                            amsj[36].bmod = !cbon_release.IsChecked.Value;
+                            amsj[36].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -569,7 +569,7 @@ namespace F4E
                     {
                         if (!((amsj[37].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[37].GetGuid(), amsj[37].GetPOVID(), (int)amsj[37].GetData(), 37) : this.check_button_duplicate(amsj[37].GetGuid(), amsj[37].GetButtonID(), (int)amsj[37].GetData(), 37)))
                         {
-                            amsj[37].bmod = !cbon_release.IsChecked.Value;
+                            amsj[37].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -586,7 +586,7 @@ namespace F4E
                     {
                         if (!((amsj[38].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[38].GetGuid(), amsj[38].GetPOVID(), (int)amsj[38].GetData(), 38) : this.check_button_duplicate(amsj[38].GetGuid(), amsj[38].GetButtonID(), (int)amsj[38].GetData(), 38)))
                         {
-                            amsj[38].bmod = !cbon_release.IsChecked.Value;
+                            amsj[38].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -599,7 +599,7 @@ namespace F4E
                     {
                         if (!((amsj[39].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[39].GetGuid(), amsj[39].GetPOVID(), (int)amsj[39].GetData(), 39) : this.check_button_duplicate(amsj[39].GetGuid(), amsj[39].GetButtonID(), (int)amsj[39].GetData(), 39)))
                         {
-                            amsj[39].bmod = !cbon_release.IsChecked.Value;
+                            amsj[39].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -616,7 +616,7 @@ namespace F4E
                     {
                         if (!((amsj[40].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[40].GetGuid(), amsj[40].GetPOVID(), (int)amsj[40].GetData(), 40) : this.check_button_duplicate(amsj[40].GetGuid(), amsj[40].GetButtonID(), (int)amsj[40].GetData(), 40)))
                         {
-                            amsj[40].bmod = !cbon_release.IsChecked.Value;
+                            amsj[40].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -629,7 +629,7 @@ namespace F4E
                     {
                         if (!((amsj[41].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[41].GetGuid(), amsj[41].GetPOVID(), (int)amsj[41].GetData(), 41) : this.check_button_duplicate(amsj[41].GetGuid(), amsj[41].GetButtonID(), (int)amsj[41].GetData(), 41)))
                         {
-                            amsj[41].bmod = !cbon_release.IsChecked.Value;
+                            amsj[41].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -646,7 +646,7 @@ namespace F4E
                     {
                         if (!((amsj[42].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[42].GetGuid(), amsj[42].GetPOVID(), (int)amsj[42].GetData(), 42) : this.check_button_duplicate(amsj[42].GetGuid(), amsj[42].GetButtonID(), (int)amsj[42].GetData(), 42)))
                         {
-                            amsj[42].bmod = !cbon_release.IsChecked.Value;
+                            amsj[42].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -659,7 +659,7 @@ namespace F4E
                     {
                         if (!((amsj[43].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[43].GetGuid(), amsj[43].GetPOVID(), (int)amsj[43].GetData(), 43) : this.check_button_duplicate(amsj[43].GetGuid(), amsj[43].GetButtonID(), (int)amsj[43].GetData(), 43)))
                         {
-                            amsj[43].bmod = !cbon_release.IsChecked.Value;
+                            amsj[43].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -672,7 +672,7 @@ namespace F4E
                     {
                         if (!((amsj[44].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[44].GetGuid(), amsj[44].GetPOVID(), (int)amsj[44].GetData(), 44) : this.check_button_duplicate(amsj[44].GetGuid(), amsj[44].GetButtonID(), (int)amsj[44].GetData(), 44)))
                         {
-                            amsj[44].bmod = !cbon_release.IsChecked.Value;
+                            amsj[44].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -685,7 +685,7 @@ namespace F4E
                     {
                         if (!((amsj[45].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[45].GetGuid(), amsj[45].GetPOVID(), (int)amsj[45].GetData(), 45) : this.check_button_duplicate(amsj[45].GetGuid(), amsj[45].GetButtonID(), (int)amsj[45].GetData(), 45)))
                         {
-                            amsj[45].bmod = !cbon_release.IsChecked.Value;
+                            amsj[45].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -698,7 +698,7 @@ namespace F4E
                     {
                         if (!((amsj[46].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[46].GetGuid(), amsj[46].GetPOVID(), (int)amsj[46].GetData(), 46) : this.check_button_duplicate(amsj[46].GetGuid(), amsj[46].GetButtonID(), (int)amsj[46].GetData(), 46)))
                         {
-                            amsj[46].bmod = !cbon_release.IsChecked.Value;
+                            amsj[46].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -711,7 +711,7 @@ namespace F4E
                     {
                         if (!((amsj[47].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[47].GetGuid(), amsj[47].GetPOVID(), (int)amsj[47].GetData(), 47) : this.check_button_duplicate(amsj[47].GetGuid(), amsj[47].GetButtonID(), (int)amsj[47].GetData(), 47)))
                         {
-                            amsj[47].bmod = !cbon_release.IsChecked.Value;
+                            amsj[47].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
@@ -726,7 +726,7 @@ namespace F4E
                     {
                         if (!((amsj[48].GetPOVID() > -1) ? this.check_pov_duplicate(amsj[48].GetGuid(), amsj[48].GetPOVID(), (int)amsj[48].GetData(), 48) : this.check_button_duplicate(amsj[48].GetGuid(), amsj[48].GetButtonID(), (int)amsj[48].GetData(), 48)))
                         {
-                            amsj[48].bmod = !cbon_release.IsChecked.Value;
+                            amsj[48].brmod = !cbon_release.IsChecked.Value;
                             cbon_release.IsChecked = new bool?(!cbon_release.IsChecked.Value);
                             break;
                         }
