@@ -24,8 +24,6 @@ namespace AMS
             public string Name;                                 // pretty name
 
             public bool PreviousState;                          // previous button state
-
-            public int Offset;                                  // offset of the button
         }
 
         public class POV
@@ -33,15 +31,11 @@ namespace AMS
             public string Name;                                 // pretty name
 
             public int PreviousState;                           // previous hat value, -1 when centred
-
-            public int Offset;                                  // offset of the hat
         }
 
         public class Axis
         {
             public string Name;                                 // pretty name
-
-            public int Offset;                                  // offset of the axis
 
             public int PreviousState;                           // previous axis state
         }
@@ -301,7 +295,6 @@ namespace AMS
                     {
                         Button button = new Button();
                         button.Name = deviceObject.Name;
-                        button.Offset = deviceObject.Offset;
                         button.PreviousState = currState.Buttons[buttonIndex++];
                         joystickObject.Buttons[deviceObject.ObjectId.InstanceNumber] = button;
                     }
@@ -310,7 +303,6 @@ namespace AMS
                     {
                         POV pov = new POV();
                         pov.Name = deviceObject.Name;
-                        pov.Offset = deviceObject.Offset;
                         pov.PreviousState = currState.PointOfViewControllers[povIndex++];
                         joystickObject.POVs[deviceObject.ObjectId.InstanceNumber] = pov;
                     }
@@ -320,7 +312,6 @@ namespace AMS
                     {
                         Axis ax = new Axis();
                         ax.Name = deviceObject.Name;
-                        ax.Offset = deviceObject.Offset;
                         ax.PreviousState = AxisPosition(currState, axisName);
                         joystickObject.Axes[axisName] = ax;
                     }
