@@ -70,8 +70,9 @@ namespace F4E
                         break;
                 }
             }
-            // Keeps copies of the loaded settings for later comparison. This runs for every
-            // control, axis or not.
+            // Keeps copies of the loaded settings, and their slot in amsjkid, for Cancel to restore.
+            // This runs for every control, axis or not.
+            amsjkid = id;
             oamsj.CopyJ(amsj[id]);
             oamsk.CopyK(amsk[id]);
             // The axis copy is only taken for an axis control with id below 3.

@@ -20,12 +20,6 @@ namespace F4E
         /// </summary>
         bool check_key_duplicate(Key key, int id)
         {
-            // The current binding is snapshotted into oamsk, and its slot is recorded in amsjkid,
-            // before anything is compared. This happens even when the method ends up returning
-            // true with no clash.
-            oamsk.CopyK(amsk[id]);
-
-            amsjkid = id;
             // The field still shows the prompt, so this key is the first one in the combo. It is
             // compared on its own.
             if ((ctrlid != 3003 ? txt_assignment.Text : txt_assignment_fs.Text) == "[ENTER KEY COMBO/PRESS JOYSTICK BUTTON]")
@@ -85,8 +79,6 @@ namespace F4E
         /// </summary>
         bool check_axis_duplicate(int JSID, string AN, int id)
         {
-            oamsja.Copy(amsja[id]);
-            amsjkid = id;
             // Devices are compared by instance GUID, not by the JSID index. The index can differ
             // between sessions, but the GUID is what the stored bindings carry.
             Guid guid = InputMappingSystem2.Joysticks[JSID].Js.Information.InstanceGuid;
@@ -113,8 +105,6 @@ namespace F4E
         /// </summary>
         bool check_pov_duplicate(int JSID, int IID, int data, int id)
         {
-            oamsj.CopyJ(amsj[id]);
-            amsjkid = id;
             Guid guid = InputMappingSystem2.Joysticks[JSID].Js.Information.InstanceGuid;
             for (short i = 0; i < 54; i++)
             {
@@ -141,8 +131,6 @@ namespace F4E
         /// </summary>
         bool check_pov_duplicate(Guid jguid, int IID, int data, int id)
         {
-            oamsj.CopyJ(amsj[id]);
-            amsjkid = id;
             for (short i = 0; i < 54; i++)
             {
                 if (i != id && amsj[i].GetGuid() == jguid && amsj[i].GetPOVID() == IID && amsj[i].GetData() == data && amsj[i].cmod == amsj[id].cmod && amsj[i].amod == amsj[id].amod && amsj[i].smod == amsj[id].smod)
@@ -167,8 +155,6 @@ namespace F4E
         /// </summary>
         bool check_button_duplicate(int JSID, int IID, int data, int id)
         {
-            oamsj.CopyJ(amsj[id]);
-            amsjkid = id;
             Guid guid = InputMappingSystem2.Joysticks[JSID].Js.Information.InstanceGuid;
             for (short i = 0; i < 54; i++)
             {
@@ -194,8 +180,6 @@ namespace F4E
         /// </summary>
         bool check_button_duplicate(Guid jguid, int IID, int data, int id)
         {
-            oamsj.CopyJ(amsj[id]);
-            amsjkid = id;
             for (short i = 0; i < 54; i++)
             {
                 if (i != id && amsj[i].GetGuid() == jguid && (amsj[i].GetButtonID() == IID || amsj[i].GetButton2ID() == IID) && amsj[i].brmod == amsj[id].brmod && amsj[i].cmod == amsj[id].cmod && amsj[i].amod == amsj[id].amod && amsj[i].smod == amsj[id].smod)
