@@ -211,9 +211,9 @@ namespace F4E
 
                 // Writes a second record with the same function id 3002 when amsj[3] binds two
                 // buttons. Every field repeats the record above except the input id, which comes
-                // from GetButton2ID() plus one. It is written only when GetPOVID() returns -1, and
-                // it counts toward n like any other record.
-                if (amsj[3].HasEvent() && amsj[3].GetGuid() == GIO && amsj[3].multi_b && amsj[3].GetPOVID() == -1)
+                // from GetButton2ID() plus one. It is written only when GetButton2ID() is above -1,
+                // and it counts toward n like any other record.
+                if (amsj[3].HasEvent() && amsj[3].GetGuid() == GIO && amsj[3].multi_b && amsj[3].GetButton2ID() > -1)
                 {
                     bw.Write((short)3002);
 
@@ -1315,7 +1315,7 @@ namespace F4E
 
                 // This is the same two-button case as slot 3. A second record with function id 35
                 // is written, and its input id comes from GetButton2ID().
-                if (amsj[34].HasEvent() && amsj[34].GetGuid() == GIO && amsj[34].multi_b && amsj[34].GetPOVID() == -1)
+                if (amsj[34].HasEvent() && amsj[34].GetGuid() == GIO && amsj[34].multi_b && amsj[34].GetButton2ID() > -1)
                 {
                     bw.Write((short)35);
 
