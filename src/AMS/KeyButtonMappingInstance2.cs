@@ -95,7 +95,8 @@ namespace AMS
         /// <summary>
         /// Sets the joystick event of the slot. Exactly one of Button and POV is -1. With multi_b set
         /// and a button already held, another button of the same joystick becomes the second button.
-        /// The event the slot already holds is refused.
+        /// The event the slot already holds is refused; its data is compared only for a hat, as a
+        /// button reports 1 when pressed and 0 when loaded.
         /// </summary>
         public bool AddEvent(Guid Device, int Button, int POV, string DeviceName, string ObjectName, int Data)
         {
@@ -109,7 +110,7 @@ namespace AMS
                 return true;
             }
 
-            if (Device == guid && Button == button && POV == pov && (uint)Data == data)
+            if (Device == guid && Button == button && POV == pov && (POV == -1 || (uint)Data == data))
                 return false;
 
             guid = Device;
@@ -159,8 +160,8 @@ namespace AMS
 
         /// <summary>
         /// The keys joined with "+" in the form ConvertVKeyToHumanReadableKey gives, for example
-        /// "Ctrl+-"; otherwise the joystick and its button, buttons or hat direction in degrees; an
-        /// empty string for an empty slot.
+        /// "Ctrl+-"; otherwise the joystick and its button, both buttons while multi_b is set, or
+        /// hat direction in degrees; an empty string for an empty slot.
         /// </summary>
         public string GenerateHumanReadableString()
         {
@@ -170,7 +171,7 @@ namespace AMS
             if (pov > -1)
                 return deviceName + " " + objectName + " " + (data / 100) + "°";
 
-            if (button2 > -1)
+            if (multi_b && button2 > -1)
                 return deviceName + " " + objectName + "+" + objectName2;
 
             if (button > -1)

@@ -46,6 +46,14 @@ namespace F4E.Tests
             Assert.True(slot.AddEvent(stick, 6, -1, "Stick", "Button 7", 1));
             Assert.Equal(4, slot.GetButtonID());
             Assert.Equal(6, slot.GetButton2ID());
+
+            // The held first button with other data, as a reload (0) and a live press (1) give it.
+            Assert.False(slot.AddEvent(stick, 4, -1, "Stick", "Button 5", 0));
+            Assert.Equal(6, slot.GetButton2ID());
+            Assert.Equal("Stick Button 5+Button 7", slot.GenerateHumanReadableString());
+
+            slot.multi_b = false;
+            Assert.Equal("Stick Button 5", slot.GenerateHumanReadableString());
         }
     }
 }
