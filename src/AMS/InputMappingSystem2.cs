@@ -105,17 +105,6 @@ namespace AMS
         /// </summary>
         public static Dictionary<string, Key> StringToKeyMap;
 
-        /// <summary>
-        /// Each VK name and the human readable text that ConvertVKeyToHumanReadableKey puts in its place.
-        /// </summary>
-        static readonly string[,] VKeyNames =
-        {
-            { "VK_MINUS", "-" }, { "VK_BACKSLASH", "\\" }, { "VK_SLASH", "/" }, { "VK_QUOTE", "'" },
-            { "VK_SEMICOLON", ";" }, { "VK_COMMA", "," }, { "VK_TILDE", "`" }, { "VK_PERIOD", "." },
-            { "VK_PLUS", "=" }, { "VK_RBRACKET", "]" }, { "VK_LBRACKET", "[" }, { "VK_PAUSE", "pause" },
-            { "VK_ADD", "add" }, { "VK_SUBTRACT", "subtract" }, { "VK_DIVIDE", "divide" }
-        };
-
         static DirectInput directinput;
 
         static Thread jsthread;
@@ -207,18 +196,12 @@ namespace AMS
         }
 
         /// <summary>
-        /// Converts VK_ style keys back to human readable ones. Names are matched as substrings, so a whole key combination is converted at once, and names
-        /// with no entry, such as VK_MULTIPLY, pass through unchanged.
+        /// Converts VK_ style keys back to human readable ones, as InputMappingSystem does.
         /// </summary>
         /// <param name="Key">The VK key name</param>
         public static string ConvertVKeyToHumanReadableKey(string Key)
         {
-            for (int i = 0; i < VKeyNames.GetLength(0); i++)
-                Key = Key.Replace(VKeyNames[i, 0], VKeyNames[i, 1]);
-            for (int i = 0; i <= 9; i++)
-                Key = Key.Replace("VK_NUMPAD" + i, "Num_" + i);
-
-            return Key;
+            return InputMappingSystem.ConvertVKeyToHumanReadableKey(Key);
         }
 
         /// <summary>
