@@ -19,13 +19,15 @@ namespace F4E
             string dir = @"Configurations\F4E";
             if (!Directory.Exists(dir))
                 Directory.CreateDirectory(dir);
+            BinaryReader readerf = null;
+            BinaryReader readerr = null;
             try
             {
                 // Any exception in this block, including a missing file or one too short to read,
                 // falls through to the catch. The catch rebuilds defaults for both seats and
                 // rewrites both files.
-                BinaryReader readerf = new BinaryReader(File.Open(@"Configurations\F4E\radioF.mlvz", FileMode.Open));
-                BinaryReader readerr = new BinaryReader(File.Open(@"Configurations\F4E\radioR.mlvz", FileMode.Open));
+                readerf = new BinaryReader(File.Open(@"Configurations\F4E\radioF.mlvz", FileMode.Open));
+                readerr = new BinaryReader(File.Open(@"Configurations\F4E\radioR.mlvz", FileMode.Open));
 
                 // The field order here is the file format and must match SaveRadios exactly. Each
                 // file holds 18 floats, 18 uints, 20 floats, 20 uints, then c_manf, adf_manf,
@@ -87,6 +89,9 @@ namespace F4E
             }
             catch
             {
+                // A failed read leaves the files open, and SaveRadios below reopens them.
+                if (readerf != null) readerf.Dispose();
+                if (readerr != null) readerr.Dispose();
                 // One loop of 20 fills both the 18-entry and the 20-entry tables. The u < 18 guard
                 // keeps c_ch and adf_ch inside their 18 slots.
                 for (short u = 0; u < 20; u++)
@@ -222,11 +227,12 @@ namespace F4E
             string dir = @"Configurations\F4E";
             if (!Directory.Exists(dir))
                 Directory.CreateDirectory(dir);
+            BinaryReader reader = null;
             try
             {
                 // The file holds four floats in this order: pitch deadzone, roll deadzone, pitch
                 // dampening, roll dampening. SaveCSS writes the same order.
-                BinaryReader reader = new BinaryReader(File.Open(@"Configurations\F4E\css.mlvz", FileMode.Open));
+                reader = new BinaryReader(File.Open(@"Configurations\F4E\css.mlvz", FileMode.Open));
                 
                 css.pdz = reader.ReadSingle();
                 css.rdz = reader.ReadSingle();
@@ -255,6 +261,8 @@ namespace F4E
             }
             catch
             {
+                // A failed read leaves the file open, and SaveCSS below reopens it.
+                if (reader != null) reader.Dispose();
                 // These defaults go through the same display conversions as a loaded file.
                 css.pdz = 3000;
                 css.rdz = 3000;

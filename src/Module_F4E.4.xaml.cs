@@ -38,6 +38,7 @@ namespace F4E
         // that controller's file: a missing file, a truncated read, a button or hat index the
         // device does not have, or an unknown axis name. Records applied before the failure stay
         // applied, and the loop moves on to the next controller.
+        BinaryReader bw = null;
         try
         {
           // These defaults are reset once per controller, not once per record. axid and axinv are
@@ -54,7 +55,7 @@ namespace F4E
           kk.mods = new bool[3];
           // The file name is the device's instance GUID plus ".mlvz". Mappings therefore follow
           // the physical device instance, not its product name or its position in the list.
-          BinaryReader bw = new BinaryReader(File.Open("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid + ".mlvz", FileMode.Open));
+          bw = new BinaryReader(File.Open("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid + ".mlvz", FileMode.Open));
           // The file starts with a 32-bit record count. A count of zero or less skips the loop and
           // leaves every slot untouched. A count larger than the number of stored records ends in
           // an end-of-stream exception, which the catch swallows.
@@ -873,12 +874,12 @@ namespace F4E
               j57.Content = amsj[53].GenerateHumanReadableString();
             }
           }
-          // The reader is closed here only when the whole file was read without an exception.
+          // The reader is closed here when the whole file was read, and in the catch otherwise.
           bw.Close(); bw.Dispose();
         }
         catch
         {
-
+          if (bw != null) bw.Dispose();
         }
       }
     }

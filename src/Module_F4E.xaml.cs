@@ -126,9 +126,10 @@ namespace F4E
 
             // If any file is missing or shorter than expected, control goes to the catch block.
             // Fields already read from an earlier file keep their loaded values.
+            BinaryReader br = null;
             try
             {
-                BinaryReader br = new BinaryReader(File.Open("Configurations\\F4E\\ins.mlvz", FileMode.Open));
+                br = new BinaryReader(File.Open("Configurations\\F4E\\ins.mlvz", FileMode.Open));
 
                 // The read order and types here must match SaveINS field for field, because the
                 // file has no field names or markers.
@@ -222,6 +223,8 @@ namespace F4E
             }
             catch
             {
+                // A failed read leaves its file open, and SaveINS below reopens it.
+                if (br != null) br.Dispose();
                 // On any load failure, the module falls back to ready-to-fly. It then writes all
                 // three files back, so the next load finds them.
                 ins.rtf = true;
@@ -381,9 +384,10 @@ namespace F4E
 
             if (!Directory.Exists(configFolder))
                 Directory.CreateDirectory(configFolder);
+            BinaryReader br = null;
             try
             {
-                BinaryReader br = new BinaryReader(File.Open("Configurations\\F4E\\enelc.mlvz", FileMode.Open));
+                br = new BinaryReader(File.Open("Configurations\\F4E\\enelc.mlvz", FileMode.Open));
                 enel.emst1 = br.ReadBoolean();
                 enel.emst2 = br.ReadBoolean();
                 enel.idle1 = br.ReadBoolean();
@@ -410,6 +414,8 @@ namespace F4E
             }
             catch
             {
+                // A failed read leaves the file open, and SaveENEL below reopens it.
+                if (br != null) br.Dispose();
                 // If the file is missing or unreadable, the defaults are ready-to-fly electrics,
                 // an 80% threshold and throttle selection. These defaults are saved immediately.
                 enel.emst1 = true;
