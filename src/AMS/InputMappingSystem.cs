@@ -590,8 +590,12 @@ namespace AMS
             }
 
             // Cleared only after the thread has stopped, so the loop never indexes a list being
-            // emptied. Clearing does not unacquire the devices; that is left to the JoystickObject
-            // finalizer.
+            // emptied. Each device is released first, so the JoystickObject finalizer skips it.
+            foreach (JoystickObject joystickObject in Joysticks)
+            {
+                joystickObject.Js.Unacquire();
+                joystickObject.Js.Dispose();
+            }
             Joysticks.Clear();
 
             // Disposed last, after the thread that reads from its devices has ended.

@@ -380,6 +380,11 @@ namespace AMS
                 endjsthread = false;
             }
 
+            foreach (JoystickObject joystickObject in Joysticks)
+            {
+                joystickObject.Js.Unacquire();
+                joystickObject.Js.Dispose();
+            }
             Joysticks.Clear();
 
             if (directinput != null)

@@ -201,6 +201,11 @@ namespace SharpDX.DirectInput
         {
         }
 
+        public void Dispose()
+        {
+            IsDisposed = true;
+        }
+
         /// <summary>
         /// Lists the buttons, then the hats, then the axes, each numbered from 0 within its type.
         /// </summary>
