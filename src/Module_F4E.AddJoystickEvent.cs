@@ -1,4 +1,3 @@
-using System.CodeDom;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.Sockets;
 using Microsoft.Win32;

@@ -37,9 +37,9 @@ public partial class Module_F4E : UserControl
       // Ids 3 and 3003 are edited in the "_fs" grid, so they must be hidden with that grid's own
       // storyboard; every other id uses the regular assignment grid.
       if (ctrlid != 3003 && ctrlid != 3)
-        ((Storyboard)this.grd_assignkey.Resources[(object)"AssignKeyHide"]).Begin();
+        ((Storyboard)this.grd_assignkey.Resources["AssignKeyHide"]).Begin();
       else
-        ((Storyboard)this.grd_assignkey_fs.Resources[(object)"AssignKeyHideFS"]).Begin();
+        ((Storyboard)this.grd_assignkey_fs.Resources["AssignKeyHideFS"]).Begin();
       // "UNMAPPED" on the button means no binding is being kept, so the pending edit is cleared.
       // Any other caption means a binding existed, and the snapshot taken into oamsk, oamsj or
       // oamsja is copied back instead.
@@ -49,10 +49,10 @@ public partial class Module_F4E : UserControl
         // case; each case then tests ctrlid itself to choose the joystick array amsj or the
         // keyboard array amsk. For example, ctrlid 12 maps to case 3012 and clears amsj[13], while
         // 3012 clears amsk[13].
-        switch (this.ctrlid < (short) 3000 ? this.ctrlid + 3000 : this.ctrlid)
+        switch (this.ctrlid < 3000 ? this.ctrlid + 3000 : this.ctrlid)
         {
           case 3001:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[0].Clear();
               break;
@@ -60,7 +60,7 @@ public partial class Module_F4E : UserControl
             this.amsk[0].Clear();
             break;
           case 3002:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[1].Clear();
               break;
@@ -70,7 +70,7 @@ public partial class Module_F4E : UserControl
           // Case 3003 clears slots 2, 3 and 4 together, so this one control owns three entries.
           // Every id after it is therefore shifted by two; 3004 uses slot 5.
           case 3003:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[2].Clear();
               this.amsj[3].Clear();
@@ -82,7 +82,7 @@ public partial class Module_F4E : UserControl
             this.amsk[4].Clear();
             break;
           case 3004:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[5].Clear();
               break;
@@ -90,7 +90,7 @@ public partial class Module_F4E : UserControl
             this.amsk[5].Clear();
             break;
           case 3005:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[6].Clear();
               break;
@@ -98,7 +98,7 @@ public partial class Module_F4E : UserControl
             this.amsk[6].Clear();
             break;
           case 3006:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[7].Clear();
               break;
@@ -106,7 +106,7 @@ public partial class Module_F4E : UserControl
             this.amsk[7].Clear();
             break;
           case 3007:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[8].Clear();
               break;
@@ -114,7 +114,7 @@ public partial class Module_F4E : UserControl
             this.amsk[8].Clear();
             break;
           case 3008:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[9].Clear();
               break;
@@ -122,7 +122,7 @@ public partial class Module_F4E : UserControl
             this.amsk[9].Clear();
             break;
           case 3009:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[10].Clear();
               break;
@@ -130,7 +130,7 @@ public partial class Module_F4E : UserControl
             this.amsk[10].Clear();
             break;
           case 3010:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[11].Clear();
               break;
@@ -138,7 +138,7 @@ public partial class Module_F4E : UserControl
             this.amsk[11].Clear();
             break;
           case 3011:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[12].Clear();
               break;
@@ -146,7 +146,7 @@ public partial class Module_F4E : UserControl
             this.amsk[12].Clear();
             break;
           case 3012:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[13].Clear();
               break;
@@ -154,7 +154,7 @@ public partial class Module_F4E : UserControl
             this.amsk[13].Clear();
             break;
           case 3013:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[14].Clear();
               break;
@@ -162,7 +162,7 @@ public partial class Module_F4E : UserControl
             this.amsk[14].Clear();
             break;
           case 3014:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[15].Clear();
               break;
@@ -170,7 +170,7 @@ public partial class Module_F4E : UserControl
             this.amsk[15].Clear();
             break;
           case 3015:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[16].Clear();
               break;
@@ -178,7 +178,7 @@ public partial class Module_F4E : UserControl
             this.amsk[16].Clear();
             break;
           case 3016:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[17].Clear();
               break;
@@ -186,7 +186,7 @@ public partial class Module_F4E : UserControl
             this.amsk[17].Clear();
             break;
           case 3017:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[18].Clear();
               break;
@@ -194,7 +194,7 @@ public partial class Module_F4E : UserControl
             this.amsk[18].Clear();
             break;
           case 3018:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[19].Clear();
               break;
@@ -202,7 +202,7 @@ public partial class Module_F4E : UserControl
             this.amsk[19].Clear();
             break;
           case 3019:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[20].Clear();
               break;
@@ -210,7 +210,7 @@ public partial class Module_F4E : UserControl
             this.amsk[20].Clear();
             break;
           case 3020:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[21].Clear();
               break;
@@ -218,7 +218,7 @@ public partial class Module_F4E : UserControl
             this.amsk[21].Clear();
             break;
           case 3021:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[22].Clear();
               break;
@@ -226,7 +226,7 @@ public partial class Module_F4E : UserControl
             this.amsk[22].Clear();
             break;
           case 3022:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[23].Clear();
               break;
@@ -234,7 +234,7 @@ public partial class Module_F4E : UserControl
             this.amsk[23].Clear();
             break;
           case 3023:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[24].Clear();
               break;
@@ -242,7 +242,7 @@ public partial class Module_F4E : UserControl
             this.amsk[24].Clear();
             break;
           case 3024:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[25].Clear();
               break;
@@ -250,7 +250,7 @@ public partial class Module_F4E : UserControl
             this.amsk[25].Clear();
             break;
           case 3025:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[26].Clear();
               break;
@@ -258,7 +258,7 @@ public partial class Module_F4E : UserControl
             this.amsk[26].Clear();
             break;
           case 3026:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[27].Clear();
               break;
@@ -269,7 +269,7 @@ public partial class Module_F4E : UserControl
           // here on. Case 3029 uses index 28, not 30, and an id of 27 or 28 matches no case and
           // clears nothing.
           case 3029:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[28].Clear();
               break;
@@ -277,7 +277,7 @@ public partial class Module_F4E : UserControl
             this.amsk[28].Clear();
             break;
           case 3030:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[29].Clear();
               break;
@@ -285,7 +285,7 @@ public partial class Module_F4E : UserControl
             this.amsk[29].Clear();
             break;
           case 3031:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[30].Clear();
               break;
@@ -293,7 +293,7 @@ public partial class Module_F4E : UserControl
             this.amsk[30].Clear();
             break;
           case 3032:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[31].Clear();
               break;
@@ -301,7 +301,7 @@ public partial class Module_F4E : UserControl
             this.amsk[31].Clear();
             break;
           case 3033:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[32].Clear();
               break;
@@ -309,7 +309,7 @@ public partial class Module_F4E : UserControl
             this.amsk[32].Clear();
             break;
           case 3034:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[33].Clear();
               break;
@@ -317,7 +317,7 @@ public partial class Module_F4E : UserControl
             this.amsk[33].Clear();
             break;
           case 3035:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[34].Clear();
               break;
@@ -325,7 +325,7 @@ public partial class Module_F4E : UserControl
             this.amsk[34].Clear();
             break;
           case 3036:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[35].Clear();
               break;
@@ -333,7 +333,7 @@ public partial class Module_F4E : UserControl
             this.amsk[35].Clear();
             break;
           case 3037:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[36].Clear();
               break;
@@ -341,7 +341,7 @@ public partial class Module_F4E : UserControl
             this.amsk[36].Clear();
             break;
           case 3038:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[37].Clear();
               break;
@@ -355,7 +355,7 @@ public partial class Module_F4E : UserControl
             this.amsja[0].Clear();
             break;
           case 3040:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[38].Clear();
               break;
@@ -363,7 +363,7 @@ public partial class Module_F4E : UserControl
             this.amsk[38].Clear();
             break;
           case 3041:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[39].Clear();
               break;
@@ -374,7 +374,7 @@ public partial class Module_F4E : UserControl
             this.amsja[1].Clear();
             break;
           case 3043:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[40].Clear();
               break;
@@ -382,7 +382,7 @@ public partial class Module_F4E : UserControl
             this.amsk[40].Clear();
             break;
           case 3044:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[41].Clear();
               break;
@@ -393,7 +393,7 @@ public partial class Module_F4E : UserControl
             this.amsja[2].Clear();
             break;
           case 3046:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[42].Clear();
               break;
@@ -401,7 +401,7 @@ public partial class Module_F4E : UserControl
             this.amsk[42].Clear();
             break;
           case 3047:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[43].Clear();
               break;
@@ -409,7 +409,7 @@ public partial class Module_F4E : UserControl
             this.amsk[43].Clear();
             break;
           case 3048:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[44].Clear();
               break;
@@ -417,7 +417,7 @@ public partial class Module_F4E : UserControl
             this.amsk[44].Clear();
             break;
           case 3049:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[45].Clear();
               break;
@@ -425,7 +425,7 @@ public partial class Module_F4E : UserControl
             this.amsk[45].Clear();
             break;
           case 3050:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[46].Clear();
               break;
@@ -433,7 +433,7 @@ public partial class Module_F4E : UserControl
             this.amsk[46].Clear();
             break;
           case 3051:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[47].Clear();
               break;
@@ -441,7 +441,7 @@ public partial class Module_F4E : UserControl
             this.amsk[47].Clear();
             break;
           case 3052:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[48].Clear();
               break;
@@ -449,7 +449,7 @@ public partial class Module_F4E : UserControl
             this.amsk[48].Clear();
             break;
           case 3053:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[49].Clear();
               break;
@@ -457,7 +457,7 @@ public partial class Module_F4E : UserControl
             this.amsk[49].Clear();
             break;
           case 3054:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[50].Clear();
               break;
@@ -465,7 +465,7 @@ public partial class Module_F4E : UserControl
             this.amsk[50].Clear();
             break;
           case 3055:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[51].Clear();
               break;
@@ -473,7 +473,7 @@ public partial class Module_F4E : UserControl
             this.amsk[51].Clear();
             break;
           case 3056:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[52].Clear();
               break;
@@ -481,7 +481,7 @@ public partial class Module_F4E : UserControl
             this.amsk[52].Clear();
             break;
           case 3057:
-            if ((int) this.ctrlid < 3000)
+            if (this.ctrlid < 3000)
             {
               this.amsj[53].Clear();
               break;
@@ -490,9 +490,9 @@ public partial class Module_F4E : UserControl
             break;
         }
       }
-      else if ((int) this.ctrlid > 3000)
+      else if (this.ctrlid > 3000)
         this.amsk[this.amsjkid].CopyK(this.oamsk);
-      else if ((int) this.ctrlid == 39 | (int) this.ctrlid == 42 | (int) this.ctrlid == 45)
+      else if (this.ctrlid == 39 || this.ctrlid == 42 || this.ctrlid == 45)
       {
         // Axis ids are restored through Copy into amsja. This branch is reached only for ids at or
         // below 3000, so a keyboard id of 3039 never arrives here.
@@ -505,7 +505,7 @@ public partial class Module_F4E : UserControl
         this.amsj[this.amsjkid].CopyJ(this.oamsj);
       }
       // Resetting to 0 marks that no assignment is open any more.
-      this.ctrlid = (short) 0;
+      this.ctrlid = 0;
       // The Checked handlers are detached before the boxes are reset. Setting IsChecked directly
       // would otherwise raise Checked and write the modifier into a binding that was just cleared
       // or restored. Only Checked is detached, so any Unchecked handlers would still run during
@@ -524,19 +524,19 @@ public partial class Module_F4E : UserControl
       this.cbinvert_axis_fs.Checked -= new RoutedEventHandler(this.SetAxisInvert);
       this.cbtoggle.Checked -= new RoutedEventHandler(this.SetToggle);
       // cbtoggle has no "_fs" twin, so only this one box is reset for the toggle option.
-      this.cbtoggle.IsChecked = new bool?(false);
-      this.cbctrl_mod.IsChecked = new bool?(false);
-      this.cbctrl_mod_fs.IsChecked = new bool?(false);
-      this.cbalt_mod.IsChecked = new bool?(false);
-      this.cbalt_mod_fs.IsChecked = new bool?(false);
-      this.cbshift_mod.IsChecked = new bool?(false);
-      this.cbshift_mod_fs.IsChecked = new bool?(false);
-      this.cbon_release.IsChecked = new bool?(false);
-      this.cbon_release_fs.IsChecked = new bool?(false);
-      this.cbmulti_button.IsChecked = new bool?(false);
-      this.cbmulti_button_fs.IsChecked = new bool?(false);
-      this.cbinvert_axis.IsChecked = new bool?(false);
-      this.cbinvert_axis_fs.IsChecked = new bool?(false);
+      this.cbtoggle.IsChecked = false;
+      this.cbctrl_mod.IsChecked = false;
+      this.cbctrl_mod_fs.IsChecked = false;
+      this.cbalt_mod.IsChecked = false;
+      this.cbalt_mod_fs.IsChecked = false;
+      this.cbshift_mod.IsChecked = false;
+      this.cbshift_mod_fs.IsChecked = false;
+      this.cbon_release.IsChecked = false;
+      this.cbon_release_fs.IsChecked = false;
+      this.cbmulti_button.IsChecked = false;
+      this.cbmulti_button_fs.IsChecked = false;
+      this.cbinvert_axis.IsChecked = false;
+      this.cbinvert_axis_fs.IsChecked = false;
       // Handlers are reattached only after every box is false, so the next assignment responds to
       // user clicks again. Each detach above must be paired with one attach here, or a handler
       // would be missing or would run twice.

@@ -1,10 +1,7 @@
-#pragma warning disable 1591
-
 namespace F4E
 {
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Markup;
     using System.Windows.Media.Animation;
     using System.Windows.Resources;
     using AMS;
@@ -13,7 +10,7 @@ namespace F4E
     /// <summary>
     /// Interaction logic for Module_F4E.xaml
     /// </summary>
-    public partial class Module_F4E : UserControl, IComponentConnector
+    public partial class Module_F4E : UserControl
     {
         #region Buttons_Assign save
 

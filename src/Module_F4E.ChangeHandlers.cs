@@ -92,7 +92,7 @@ namespace F4E
             comfr = COMAUXCH.SelectedIndex != 0;
             // Setting COMFREQ.Value can raise COMAUXFREQ, which writes the value back to the seat
             // just selected.
-            COMFREQ.Value = comfr ? (float)fradio.ac_ch[comch - 1] * .01f : (float)rradio.ac_ch[comch - 1] * .01f;
+            COMFREQ.Value = comfr ? fradio.ac_ch[comch - 1] * .01f : rradio.ac_ch[comch - 1] * .01f;
         }
 
         private void ADFAUXFR(object sender, SelectionChangedEventArgs e)
@@ -108,7 +108,7 @@ namespace F4E
         private void COMCH(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             comch = COMFREQCH.Value.Value;
-            COMFREQ.Value = comfr ? (float)fradio.ac_ch[comch - 1] * .01f : (float)rradio.ac_ch[comch - 1] * .01f;
+            COMFREQ.Value = comfr ? fradio.ac_ch[comch - 1] * .01f : rradio.ac_ch[comch - 1] * .01f;
         }
 
         private void ADFCH(object sender, RoutedPropertyChangedEventArgs<object> e)

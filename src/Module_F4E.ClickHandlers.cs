@@ -4,11 +4,10 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using SharpDX.DirectInput;
-using System.Windows.Markup;
 
 namespace F4E
 {
-    public partial class Module_F4E : UserControl, IComponentConnector
+    public partial class Module_F4E : UserControl
     {
         /// <summary>
         /// One handler serves every key and joystick button binding. The button's Tag picks the
@@ -819,7 +818,7 @@ namespace F4E
             // The threshold is 50 plus half the slider value. A slider at 0 gives 50%, at 60 gives
             // 80%, and at 100 gives 100%. A slider range of 0 to 100 therefore keeps the threshold
             // between 50 and 100.
-            enel.burner = (float)50 + ((float)sld_general_afterburner_threshold.Value * 0.5f);
+            enel.burner = 50 + ((float)sld_general_afterburner_threshold.Value * 0.5f);
             // "F0" rounds for display only. The stored burner value keeps its fraction, so a
             // slider at 45 stores 72.5, which is shown here rounded to a whole number.
             ABTEXT.Text = "Afterburner Threshold: " + enel.burner.ToString("F0") + "%";

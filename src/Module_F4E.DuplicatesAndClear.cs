@@ -334,7 +334,7 @@ namespace F4E
             // bare enum value. Subtracting the offset lets both share one switch. Inside each
             // case, ctrlid < 3000 picks the joystick table amsj and the other branch picks the
             // keyboard table amsk. For example, 3005 becomes 5, and the branch goes to amsk.
-            int id = (int)ctrlid;
+            int id = ctrlid;
 
             if (id >= 3000) id -= 3000;
             switch (id)

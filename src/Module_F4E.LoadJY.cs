@@ -102,7 +102,7 @@ namespace F4E
               // Exactly one of the button index and the hat index is -1, depending on bpov. The
               // display name is taken from the device's hat or button list with the same index, so
               // an index beyond what the device reports throws and ends this controller's load.
-              amsj[0].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[0].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               // bmod is fixed per command. Flap, speed brake, panel-overlay and harness commands
               // use false; gear, RCS, scroll, cursor and most TMS commands use true; panel toggles
               // take it from the record's set flag.
@@ -119,7 +119,7 @@ namespace F4E
             // --flaps mid--
             if (kk.id == 2)
             {
-              amsj[1].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[1].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[1].bmod = false;
               amsj[1].brmod = (kk.evb == 0);
               amsj[1].cmod = kk.mods[0];
@@ -132,7 +132,7 @@ namespace F4E
             // --flaps full--
             if (kk.id == 3001)
             {
-              amsj[2].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[2].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[2].bmod = false;
               amsj[2].brmod = (kk.evb == 0);
               amsj[2].cmod = kk.mods[0];
@@ -151,7 +151,7 @@ namespace F4E
               // This is the only way a slot here records more than one binding. The same handling
               // exists only for harness next (slot 34).
               if (amsj[3].HasEvent()) amsj[3].multi_b = true;
-              amsj[3].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[3].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[3].bmod = false;
               amsj[3].brmod = (kk.evb == 0);
               amsj[3].cmod = kk.mods[0];
@@ -164,7 +164,7 @@ namespace F4E
             // --speed brake OFF--
             if (kk.id == 3003)
             {
-              amsj[4].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[4].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[4].bmod = false;
               amsj[4].brmod = (kk.evb == 0);
               amsj[4].cmod = kk.mods[0];
@@ -176,7 +176,7 @@ namespace F4E
             // --landing gear down--
             if (kk.id == 4)
             {
-              amsj[5].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[5].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               // Gear down and gear up use bmod = true, unlike the flap commands above.
               amsj[5].bmod = true;
               amsj[5].brmod = (kk.evb == 0);
@@ -189,7 +189,7 @@ namespace F4E
             // --landing gear up--
             if (kk.id == 5)
             {
-              amsj[6].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[6].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[6].bmod = true;
               amsj[6].brmod = (kk.evb == 0);
               amsj[6].cmod = kk.mods[0];
@@ -201,7 +201,7 @@ namespace F4E
             // --AFB civilian--
             if (kk.id == 6)
             {
-              amsj[7].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[7].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[7].bmod = false;
               amsj[7].brmod = (kk.evb == 0);
               amsj[7].cmod = kk.mods[0];
@@ -213,7 +213,7 @@ namespace F4E
             // --RCS up bank left--
             if (kk.id == 7)
             {
-              amsj[8].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[8].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[8].bmod = true;
               amsj[8].brmod = (kk.evb == 0);
               amsj[8].cmod = kk.mods[0];
@@ -225,7 +225,7 @@ namespace F4E
             // --RCS up bank right--
             if (kk.id == 8)
             {
-              amsj[9].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[9].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[9].bmod = true;
               amsj[9].brmod = (kk.evb == 0);
               amsj[9].cmod = kk.mods[0];
@@ -237,7 +237,7 @@ namespace F4E
             // --RCS down bank left--
             if (kk.id == 9)
             {
-              amsj[10].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[10].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[10].bmod = true;
               amsj[10].brmod = (kk.evb == 0);
               amsj[10].cmod = kk.mods[0];
@@ -249,7 +249,7 @@ namespace F4E
             // --RCS down bank right--
             if (kk.id == 10)
             {
-              amsj[11].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[11].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[11].bmod = true;
               amsj[11].brmod = (kk.evb == 0);
               amsj[11].cmod = kk.mods[0];
@@ -261,7 +261,7 @@ namespace F4E
             // --RCS forwards--
             if (kk.id == 11)
             {
-              amsj[12].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[12].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[12].bmod = true;
               amsj[12].brmod = (kk.evb == 0);
               amsj[12].cmod = kk.mods[0];
@@ -273,7 +273,7 @@ namespace F4E
             // --RCS backwards--
             if (kk.id == 12)
             {
-              amsj[13].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[13].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[13].bmod = true;
               amsj[13].brmod = (kk.evb == 0);
               amsj[13].cmod = kk.mods[0];
@@ -285,7 +285,7 @@ namespace F4E
             // --toggle COMMS panel--
             if (kk.id == 13)
             {
-              amsj[14].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[14].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[14].bmod = false;
               amsj[14].brmod = (kk.evb == 0);
               amsj[14].cmod = kk.mods[0];
@@ -297,7 +297,7 @@ namespace F4E
             // --toggle STATUS panel--
             if (kk.id == 14)
             {
-              amsj[15].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[15].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               // From here through the FLT, NAVFLR, HSI, TURBOSYNC, DEFOG, DATA, BDU, RALT, FLCS,
               // HUD, MAIN and MFDLEFT toggles, bmod comes from the stored set flag instead of a
               // constant.
@@ -312,7 +312,7 @@ namespace F4E
             // --toggle SYS panel--
             if (kk.id == 15)
             {
-              amsj[16].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[16].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[16].bmod = kk.set;
               amsj[16].brmod = (kk.evb == 0);
               amsj[16].cmod = kk.mods[0];
@@ -324,7 +324,7 @@ namespace F4E
             // --toggle ENG panel--
             if (kk.id == 16)
             {
-              amsj[17].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[17].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[17].bmod = kk.set;
               amsj[17].brmod = (kk.evb == 0);
               amsj[17].cmod = kk.mods[0];
@@ -336,7 +336,7 @@ namespace F4E
             // --toggle FLT panel--
             if (kk.id == 17)
             {
-              amsj[18].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[18].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[18].bmod = kk.set;
               amsj[18].brmod = (kk.evb == 0);
               amsj[18].cmod = kk.mods[0];
@@ -348,7 +348,7 @@ namespace F4E
             // --toggle NAVFLR panel--
             if (kk.id == 18)
             {
-              amsj[19].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[19].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[19].bmod = kk.set;
               amsj[19].brmod = (kk.evb == 0);
               amsj[19].cmod = kk.mods[0];
@@ -360,7 +360,7 @@ namespace F4E
             // --toggle HSI panel--
             if (kk.id == 19)
             {
-              amsj[20].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[20].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[20].bmod = kk.set;
               amsj[20].brmod = (kk.evb == 0);
               amsj[20].cmod = kk.mods[0];
@@ -374,7 +374,7 @@ namespace F4E
             {
               // Ids 52 to 54 map to slots 48 to 50, and ids 55 to 57 map to slots 51 to 53. Ids
               // 27, 28 and 38 have no block and are ignored.
-              amsj[49].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[49].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[49].bmod = false;
               amsj[49].brmod = (kk.evb == 0);
               amsj[49].cmod = kk.mods[0];
@@ -386,7 +386,7 @@ namespace F4E
             // --toggle LDGCRM--
             if (kk.id == 54)
             {
-              amsj[50].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[50].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[50].bmod = false;
               amsj[50].brmod = (kk.evb == 0);
               amsj[50].cmod = kk.mods[0];
@@ -398,7 +398,7 @@ namespace F4E
             // --toggle TURBOSYNC panel--
             if (kk.id == 20)
             {
-              amsj[21].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[21].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[21].bmod = kk.set;
               amsj[21].brmod = (kk.evb == 0);
               amsj[21].cmod = kk.mods[0];
@@ -410,7 +410,7 @@ namespace F4E
             // --toggle DEFOG panel--
             if (kk.id == 21)
             {
-              amsj[22].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[22].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[22].bmod = kk.set;
               amsj[22].brmod = (kk.evb == 0);
               amsj[22].cmod = kk.mods[0];
@@ -422,7 +422,7 @@ namespace F4E
             // --toggle DATA panel--
             if (kk.id == 22)
             {
-              amsj[23].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[23].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[23].bmod = kk.set;
               amsj[23].brmod = (kk.evb == 0);
               amsj[23].cmod = kk.mods[0];
@@ -434,7 +434,7 @@ namespace F4E
             // --toggle BDU panel--
             if (kk.id == 23)
             {
-              amsj[24].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[24].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[24].bmod = kk.set;
               amsj[24].brmod = (kk.evb == 0);
               amsj[24].cmod = kk.mods[0];
@@ -446,7 +446,7 @@ namespace F4E
             // --toggle RALT panel--
             if (kk.id == 24)
             {
-              amsj[25].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[25].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[25].bmod = kk.set;
               amsj[25].brmod = (kk.evb == 0);
               amsj[25].cmod = kk.mods[0];
@@ -458,7 +458,7 @@ namespace F4E
             // --toggle FLCS panel--
             if (kk.id == 25)
             {
-              amsj[26].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[26].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[26].bmod = kk.set;
               amsj[26].brmod = (kk.evb == 0);
               amsj[26].cmod = kk.mods[0];
@@ -470,7 +470,7 @@ namespace F4E
             // --toggle HUD panel--
             if (kk.id == 26)
             {
-              amsj[27].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[27].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[27].bmod = kk.set;
               amsj[27].brmod = (kk.evb == 0);
               amsj[27].cmod = kk.mods[0];
@@ -484,7 +484,7 @@ namespace F4E
             {
               // The RWR toggle uses a constant false for bmod, unlike the neighbouring panel
               // toggles.
-              amsj[48].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[48].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[48].bmod = false;
               amsj[48].brmod = (kk.evb == 0);
               amsj[48].cmod = kk.mods[0];
@@ -499,7 +499,7 @@ namespace F4E
               // Ids 29 to 37 map to slot id - 1, leaving slots 37 and beyond for the later
               // commands. Ids 40, 41 map to slots 38, 39; ids 43, 44 to 40, 41; and ids 46 to 51
               // to 42 to 47.
-              amsj[28].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[28].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[28].bmod = kk.set;
               amsj[28].brmod = (kk.evb == 0);
               amsj[28].cmod = kk.mods[0];
@@ -511,7 +511,7 @@ namespace F4E
             // --toggle MFDLEFT panel--
             if (kk.id == 30)
             {
-              amsj[29].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[29].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[29].bmod = kk.set;
               amsj[29].brmod = (kk.evb == 0);
               amsj[29].cmod = kk.mods[0];
@@ -523,7 +523,7 @@ namespace F4E
             // --harness up--
             if (kk.id == 31)
             {
-              amsj[30].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[30].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[30].bmod = false;
               amsj[30].brmod = (kk.evb == 0);
               amsj[30].cmod = kk.mods[0];
@@ -535,7 +535,7 @@ namespace F4E
             // --harness down--
             if (kk.id == 32)
             {
-              amsj[31].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[31].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[31].bmod = false;
               amsj[31].brmod = (kk.evb == 0);
               amsj[31].cmod = kk.mods[0];
@@ -547,7 +547,7 @@ namespace F4E
             // --harness right--
             if (kk.id == 33)
             {
-              amsj[32].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[32].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[32].bmod = false;
               amsj[32].brmod = (kk.evb == 0);
               amsj[32].cmod = kk.mods[0];
@@ -559,7 +559,7 @@ namespace F4E
             // --harness left--
             if (kk.id == 34)
             {
-              amsj[33].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[33].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[33].bmod = false;
               amsj[33].brmod = (kk.evb == 0);
               amsj[33].cmod = kk.mods[0];
@@ -574,7 +574,7 @@ namespace F4E
               // As with speed brake ON, an existing event turns on multi_b before the next binding
               // is added.
               if (amsj[34].HasEvent()) amsj[34].multi_b = true;
-              amsj[34].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[34].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[34].bmod = false;
               amsj[34].brmod = (kk.evb == 0);
               amsj[34].cmod = kk.mods[0];
@@ -586,7 +586,7 @@ namespace F4E
             // --toggle HC HORIZONTAL panel--
             if (kk.id == 36)
             {
-              amsj[35].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[35].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[35].bmod = false;
               amsj[35].brmod = (kk.evb == 0);
               amsj[35].cmod = kk.mods[0];
@@ -598,7 +598,7 @@ namespace F4E
             // --toggle HC VERTICAL panel--
             if (kk.id == 37)
             {
-              amsj[36].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[36].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[36].bmod = false;
               amsj[36].brmod = (kk.evb == 0);
               amsj[36].cmod = kk.mods[0];
@@ -655,7 +655,7 @@ namespace F4E
             {
               // The alt wheel and everso altitude commands are bound to buttons or hats even
               // though they sit under the axis heading.
-              amsj[38].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[38].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[38].bmod = true;
               amsj[38].brmod = (kk.evb == 0);
               amsj[38].cmod = kk.mods[0];
@@ -667,7 +667,7 @@ namespace F4E
             // --everso altitude--
             if (kk.id == 41)
             {
-              amsj[39].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[39].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[39].bmod = true;
               amsj[39].brmod = (kk.evb == 0);
               amsj[39].cmod = kk.mods[0];
@@ -712,7 +712,7 @@ namespace F4E
             // --fwd scroll--
             if (kk.id == 43)
             {
-              amsj[40].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[40].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[40].bmod = true;
               amsj[40].brmod = (kk.evb == 0);
               amsj[40].cmod = kk.mods[0];
@@ -724,7 +724,7 @@ namespace F4E
             // --aft scroll--
             if (kk.id == 44)
             {
-              amsj[41].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[41].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[41].bmod = true;
               amsj[41].brmod = (kk.evb == 0);
               amsj[41].cmod = kk.mods[0];
@@ -769,7 +769,7 @@ namespace F4E
             // --cursor enable--
             if (kk.id == 46)
             {
-              amsj[42].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[42].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[42].bmod = true;
               amsj[42].brmod = (kk.evb == 0);
               amsj[42].cmod = kk.mods[0];
@@ -781,7 +781,7 @@ namespace F4E
             // --TMS up--
             if (kk.id == 47)
             {
-              amsj[43].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[43].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[43].bmod = true;
               amsj[43].brmod = (kk.evb == 0);
               amsj[43].cmod = kk.mods[0];
@@ -793,7 +793,7 @@ namespace F4E
             // --TMS down--
             if (kk.id == 48)
             {
-              amsj[44].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[44].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[44].bmod = false;
               amsj[44].brmod = (kk.evb == 0);
               amsj[44].cmod = kk.mods[0];
@@ -805,7 +805,7 @@ namespace F4E
             // --TMS right--
             if (kk.id == 49)
             {
-              amsj[45].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[45].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[45].bmod = true;
               amsj[45].brmod = (kk.evb == 0);
               amsj[45].cmod = kk.mods[0];
@@ -817,7 +817,7 @@ namespace F4E
             // --TMS left--
             if (kk.id == 50)
             {
-              amsj[46].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[46].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[46].bmod = true;
               amsj[46].brmod = (kk.evb == 0);
               amsj[46].cmod = kk.mods[0];
@@ -829,7 +829,7 @@ namespace F4E
             // --TMS next--
             if (kk.id == 51)
             {
-              amsj[47].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[47].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[47].bmod = false;
               amsj[47].brmod = (kk.evb == 0);
               amsj[47].cmod = kk.mods[0];
@@ -841,7 +841,7 @@ namespace F4E
             // --DMS up--
             if (kk.id == 55)
             {
-              amsj[51].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[51].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[51].bmod = false;
               amsj[51].brmod = (kk.evb == 0);
               amsj[51].cmod = kk.mods[0];
@@ -853,7 +853,7 @@ namespace F4E
             // --DMS down--
             if (kk.id == 56)
             {
-              amsj[52].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[52].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[52].bmod = false;
               amsj[52].brmod = (kk.evb == 0);
               amsj[52].cmod = kk.mods[0];
@@ -865,7 +865,7 @@ namespace F4E
             // --DMS right--
             if (kk.id == 57)
             {
-              amsj[53].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[(int)kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
+              amsj[53].AddEvent(InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid, (kk.bpov ? -1 : kk.hid - 1), (kk.bpov ? kk.hid : -1), InputMappingSystem2.Joysticks[n].Js.Information.InstanceName, kk.bpov ? InputMappingSystem2.Joysticks[n].POVs[kk.hid].Name : InputMappingSystem2.Joysticks[n].Buttons[kk.hid - 1].Name, kk.bpov ? (int)kk.evp : 0);
               amsj[53].bmod = false;
               amsj[53].brmod = (kk.evb == 0);
               amsj[53].cmod = kk.mods[0];

@@ -1,11 +1,9 @@
-using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 
 namespace F4E
 {
-    public partial class Module_F4E : UserControl, IComponentConnector
+    public partial class Module_F4E : UserControl
     {
         /// <summary>
         /// Handler for the on-release checkbox. It uses ctrlid to pick one amsj entry and stores

@@ -80,8 +80,8 @@ namespace F4E
                 ADFFREQ.Value = (float)fradio.aadf_ch[0]*0.1f;
                 COMAUXCH.SelectedIndex = 1;
                 ADFAUXCH.SelectedIndex = 1;
-                COMFREQCH.Value = (short)comch;
-                ADFFREQCH.Value = (short)adfch;
+                COMFREQCH.Value = comch;
+                ADFFREQCH.Value = adfch;
                 readerf.Close();
                 readerf.Dispose();
                 readerr.Close();
@@ -163,8 +163,8 @@ namespace F4E
                 ADFFREQ.Value = (float)fradio.aadf_ch[0] * 0.1f;
                 COMAUXCH.SelectedIndex = 1;
                 ADFAUXCH.SelectedIndex = 1;
-                COMFREQCH.Value = (short)comch;
-                ADFFREQCH.Value = (short)adfch;
+                COMFREQCH.Value = comch;
+                ADFFREQCH.Value = adfch;
                 // This persists the defaults so the next load finds both files.
                 SaveRadios();
             }

@@ -34,22 +34,20 @@ namespace F4E
             }
 
 
-            // Js is cast to SharpDX.DirectInput.Device to read its instance GUID. The cast throws
-            // InvalidCastException if Js holds another type.
             for (int i = 0; i < InputMappingSystem2.Joysticks.Count; i++)
             {
                 // The old file must be deleted first because FileMode.OpenOrCreate below does not
                 // truncate. If the previous save held more records, its trailing bytes would stay
                 // behind the new, shorter content and be read back as extra data.
-                if (File.Exists("Configurations\\F4E\\" + ((SharpDX.DirectInput.Device)InputMappingSystem2.Joysticks[i].Js).Information.InstanceGuid.ToString() + ".mlvz"))
+                if (File.Exists("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid.ToString() + ".mlvz"))
                 {
-                    File.Delete("Configurations\\F4E\\" + ((SharpDX.DirectInput.Device)InputMappingSystem2.Joysticks[i].Js).Information.InstanceGuid.ToString() + ".mlvz");
+                    File.Delete("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid.ToString() + ".mlvz");
                 }
 
                 // File.Open with only a mode opens for read/write with no sharing. This writer
                 // must therefore be closed before the same path is reopened or deleted at the end
                 // of the loop.
-                BinaryWriter bw = new BinaryWriter(File.Open("Configurations\\F4E\\" + ((SharpDX.DirectInput.Device)InputMappingSystem2.Joysticks[i].Js).Information.InstanceGuid.ToString() + ".mlvz", FileMode.OpenOrCreate));
+                BinaryWriter bw = new BinaryWriter(File.Open("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid.ToString() + ".mlvz", FileMode.OpenOrCreate));
                 // Counts the records written to this controller's file and becomes the header
                 // value. Every block that writes a record must increment it exactly once, or a
                 // reader will see the wrong record count.
@@ -62,7 +60,7 @@ namespace F4E
 
                 // A mapping only goes into the file of the controller it was captured on. Mappings
                 // whose GUID differs are skipped here and written on that controller's own pass.
-                Guid GIO = ((SharpDX.DirectInput.Device)InputMappingSystem2.Joysticks[i].Js).Information.InstanceGuid;
+                Guid GIO = InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid;
 
                 // Layout of a button or hat record, in write order: function id (short), hat flag
                 // (bool), false, input id (short), release byte, zero byte, the GetData() value,
@@ -1933,7 +1931,7 @@ namespace F4E
                 {
                     // The path must match the one written above, character for character, or the
                     // count would land in a different file.
-                    bw = new BinaryWriter(File.Open("Configurations\\F4E\\" + ((SharpDX.DirectInput.Device)InputMappingSystem2.Joysticks[i].Js).Information.InstanceGuid.ToString() + ".mlvz", FileMode.OpenOrCreate));
+                    bw = new BinaryWriter(File.Open("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid.ToString() + ".mlvz", FileMode.OpenOrCreate));
 
                     // n is a four-byte int, exactly the width of the uint placeholder it replaces.
                     bw.Write(n);
@@ -1944,7 +1942,7 @@ namespace F4E
                 {
                     // With zero records the file would hold only the placeholder header, so it is
                     // removed instead of kept.
-                    File.Delete("Configurations\\F4E\\" + ((SharpDX.DirectInput.Device)InputMappingSystem2.Joysticks[i].Js).Information.InstanceGuid.ToString() + ".mlvz");
+                    File.Delete("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid.ToString() + ".mlvz");
                 }
             }
         }

@@ -97,8 +97,8 @@ namespace F4E
                 // A ready-to-fly start uses mode 3, status 4, a zeroed platform and nav_pwr 2. The
                 // catch block in LoadINS sets the same values.
                 ins.rtf = true;
-                ins.mode = (double)3f;
-                ins.l_mode = (double)3f;
+                ins.mode = 3;
+                ins.l_mode = 3;
                 ins.status = 4;
                 ins.plat.x = 0;
                 ins.plat.y = 0;
@@ -161,7 +161,7 @@ namespace F4E
                 ins.rtf = rdy == 0 ? false : true;
                 ins.algntime = br.ReadSingle();
                 // The slider shows algntime times 100, so an algntime of 0.5 appears as 50.
-                sld_general_afterburner_insalignmenttime.Value = ins.algntime * (double)100;
+                sld_general_afterburner_insalignmenttime.Value = ins.algntime * 100.0;
                 if (ins.rtf)
                 {
                     this.rbn_general_defaultstate_readytofly.IsChecked = true;
@@ -228,8 +228,8 @@ namespace F4E
                 // On any load failure, the module falls back to ready-to-fly. It then writes all
                 // three files back, so the next load finds them.
                 ins.rtf = true;
-                ins.mode = (double)3f;
-                ins.l_mode = (double)3f;
+                ins.mode = 3;
+                ins.l_mode = 3;
                 ins.status = 4;
                 ins.plat.x = 0;
                 ins.plat.y = 0;
@@ -237,7 +237,7 @@ namespace F4E
                 insset.nav_pwr = 2;
                 cbx_general_misc_autopresentpositionupdate.IsChecked = insset.appupd;
                 cbx_general_misc_autosteerpointsequence.IsChecked = insset.awpseq;
-                sld_general_afterburner_insalignmenttime.Value = ins.algntime * (double)100;
+                sld_general_afterburner_insalignmenttime.Value = ins.algntime * 100.0;
                 if (ins.rtf)
                 {
                     this.rbn_general_defaultstate_readytofly.IsChecked = true;
