@@ -23,36 +23,36 @@ namespace F4E
             {
                 // The profile API fills this buffer and stops at 255 characters, so a longer
                 // stored value comes back truncated.
-                StringBuilder bla = new StringBuilder(255);
+                StringBuilder sb = new StringBuilder(255);
                 // "NULL" is the default returned when the key is absent, so a value that is
                 // literally "NULL" in the file is also treated as absent. The path is relative, so
                 // the file is found through the process's current directory.
-                GetPrivateProfileString("Controls", (i + 3000).ToString("D"), "NULL", bla, 255, @"Configurations\F4E\keyboard.cfg");
-                string test = bla.ToString();
+                GetPrivateProfileString("Controls", (i + 3000).ToString("D"), "NULL", sb, 255, @"Configurations\F4E\keyboard.cfg");
+                string value = sb.ToString();
                 // An absent key leaves that slot and its button unchanged from before the call. i
                 // == 3 always passes, because that action is read from keys 4001 to 4003 rather
                 // than from 3003.
-                if (test != "NULL" || i == 3) {
+                if (value != "NULL" || i == 3) {
                     if        (i == 1) {
-                        amsk[0].LoadFromINIString(test); k01.Content = amsk[0].GenerateHumanReadableString();
+                        amsk[0].LoadFromINIString(value); k01.Content = amsk[0].GenerateHumanReadableString();
                     } else if (i == 2) {
-                        amsk[1].LoadFromINIString(test); k02.Content = amsk[1].GenerateHumanReadableString();
+                        amsk[1].LoadFromINIString(value); k02.Content = amsk[1].GenerateHumanReadableString();
                     } else if (i == 3) {
                         // The value of key 3003 is never used; this reuses the buffer for the
                         // first of the three alternatives.
-                        GetPrivateProfileString("Controls", "4001", "NULL", bla, 255, @"Configurations\F4E\keyboard.cfg");
-                        test = bla.ToString();
-                        if (test != "NULL") {
-                            amsk[2].LoadFromINIString(test); k03.Content = amsk[2].GenerateHumanReadableString();
+                        GetPrivateProfileString("Controls", "4001", "NULL", sb, 255, @"Configurations\F4E\keyboard.cfg");
+                        value = sb.ToString();
+                        if (value != "NULL") {
+                            amsk[2].LoadFromINIString(value); k03.Content = amsk[2].GenerateHumanReadableString();
                         } else {
                             // Unlike the other buttons, k03 is reset on every load, so it shows
                             // "UNMAPPED" when 4001 is absent, even if it showed something earlier.
                             k03.Content = "UNMAPPED";
                         }
-                        GetPrivateProfileString("Controls", "4002", "NULL", bla, 255, @"Configurations\F4E\keyboard.cfg");
-                        test = bla.ToString();
-                        if (test != "NULL") {
-                            amsk[3].LoadFromINIString(test);
+                        GetPrivateProfileString("Controls", "4002", "NULL", sb, 255, @"Configurations\F4E\keyboard.cfg");
+                        value = sb.ToString();
+                        if (value != "NULL") {
+                            amsk[3].LoadFromINIString(value);
                             // Puts "|" between alternatives. When nothing has been shown yet, the
                             // placeholder is cleared instead, so the text never starts with "|".
                             // For example, 4001 absent with 4002 = A gives "A", and 4001 = A with
@@ -65,10 +65,10 @@ namespace F4E
                             }
                             k03.Content = k03.Content + amsk[3].GenerateHumanReadableString();
                         }
-                        GetPrivateProfileString("Controls", "4003", "NULL", bla, 255, @"Configurations\F4E\keyboard.cfg");
-                        test = bla.ToString();
-                        if (test != "NULL") {
-                            amsk[4].LoadFromINIString(test);
+                        GetPrivateProfileString("Controls", "4003", "NULL", sb, 255, @"Configurations\F4E\keyboard.cfg");
+                        value = sb.ToString();
+                        if (value != "NULL") {
+                            amsk[4].LoadFromINIString(value);
                             // Same join rule as for 4002. The check looks at the text built so
                             // far, so the result holds whichever of 4001 and 4002 were present.
                             if (k03.Content.ToString() != "UNMAPPED") {
@@ -80,102 +80,102 @@ namespace F4E
                             k03.Content = k03.Content + amsk[4].GenerateHumanReadableString();
                         }
                     } else if (i == 4) {
-                        amsk[5].LoadFromINIString(test); k04.Content = amsk[5].GenerateHumanReadableString();
+                        amsk[5].LoadFromINIString(value); k04.Content = amsk[5].GenerateHumanReadableString();
                     } else if (i == 5) {
-                        amsk[6].LoadFromINIString(test); k05.Content = amsk[6].GenerateHumanReadableString();
+                        amsk[6].LoadFromINIString(value); k05.Content = amsk[6].GenerateHumanReadableString();
                     } else if (i == 6) {
-                        amsk[7].LoadFromINIString(test); k06.Content = amsk[7].GenerateHumanReadableString();
+                        amsk[7].LoadFromINIString(value); k06.Content = amsk[7].GenerateHumanReadableString();
                     } else if (i == 7) {
-                        amsk[8].LoadFromINIString(test); k07.Content = amsk[8].GenerateHumanReadableString();
+                        amsk[8].LoadFromINIString(value); k07.Content = amsk[8].GenerateHumanReadableString();
                     } else if (i == 8) {
-                        amsk[9].LoadFromINIString(test); k08.Content = amsk[9].GenerateHumanReadableString();
+                        amsk[9].LoadFromINIString(value); k08.Content = amsk[9].GenerateHumanReadableString();
                     } else if (i == 9) {
-                        amsk[10].LoadFromINIString(test); k09.Content = amsk[10].GenerateHumanReadableString();
+                        amsk[10].LoadFromINIString(value); k09.Content = amsk[10].GenerateHumanReadableString();
                     } else if (i == 10) {
-                        amsk[11].LoadFromINIString(test); k10.Content = amsk[11].GenerateHumanReadableString();
+                        amsk[11].LoadFromINIString(value); k10.Content = amsk[11].GenerateHumanReadableString();
                     } else if (i == 11) {
-                        amsk[12].LoadFromINIString(test); k11.Content = amsk[12].GenerateHumanReadableString();
+                        amsk[12].LoadFromINIString(value); k11.Content = amsk[12].GenerateHumanReadableString();
                     } else if (i == 12) {
-                        amsk[13].LoadFromINIString(test); k12.Content = amsk[13].GenerateHumanReadableString();
+                        amsk[13].LoadFromINIString(value); k12.Content = amsk[13].GenerateHumanReadableString();
                     } else if (i == 13) {
-                        amsk[14].LoadFromINIString(test); k13.Content = amsk[14].GenerateHumanReadableString();
+                        amsk[14].LoadFromINIString(value); k13.Content = amsk[14].GenerateHumanReadableString();
                     } else if (i == 14) {
-                        amsk[15].LoadFromINIString(test); k14.Content = amsk[15].GenerateHumanReadableString();
+                        amsk[15].LoadFromINIString(value); k14.Content = amsk[15].GenerateHumanReadableString();
                     } else if (i == 15) {
-                        amsk[16].LoadFromINIString(test); k15.Content = amsk[16].GenerateHumanReadableString();
+                        amsk[16].LoadFromINIString(value); k15.Content = amsk[16].GenerateHumanReadableString();
                     } else if (i == 16) {
-                        amsk[17].LoadFromINIString(test); k16.Content = amsk[17].GenerateHumanReadableString();
+                        amsk[17].LoadFromINIString(value); k16.Content = amsk[17].GenerateHumanReadableString();
                     } else if (i == 17) {
-                        amsk[18].LoadFromINIString(test); k17.Content = amsk[18].GenerateHumanReadableString();
+                        amsk[18].LoadFromINIString(value); k17.Content = amsk[18].GenerateHumanReadableString();
                     } else if (i == 18) {
-                        amsk[19].LoadFromINIString(test); k18.Content = amsk[19].GenerateHumanReadableString();
+                        amsk[19].LoadFromINIString(value); k18.Content = amsk[19].GenerateHumanReadableString();
                     } else if (i == 19) {
-                        amsk[20].LoadFromINIString(test); k19.Content = amsk[20].GenerateHumanReadableString();
+                        amsk[20].LoadFromINIString(value); k19.Content = amsk[20].GenerateHumanReadableString();
                     } else if (i == 53) {
-                        amsk[49].LoadFromINIString(test); k53.Content = amsk[49].GenerateHumanReadableString();
+                        amsk[49].LoadFromINIString(value); k53.Content = amsk[49].GenerateHumanReadableString();
                     } else if (i == 54) {
-                        amsk[50].LoadFromINIString(test); k54.Content = amsk[50].GenerateHumanReadableString();
+                        amsk[50].LoadFromINIString(value); k54.Content = amsk[50].GenerateHumanReadableString();
                     } else if (i == 20) {
-                        amsk[21].LoadFromINIString(test); k20.Content = amsk[21].GenerateHumanReadableString();
+                        amsk[21].LoadFromINIString(value); k20.Content = amsk[21].GenerateHumanReadableString();
                     } else if (i == 21) {
-                        amsk[22].LoadFromINIString(test); k21.Content = amsk[22].GenerateHumanReadableString();
+                        amsk[22].LoadFromINIString(value); k21.Content = amsk[22].GenerateHumanReadableString();
                     } else if (i == 22) {
-                        amsk[23].LoadFromINIString(test); k22.Content = amsk[23].GenerateHumanReadableString();
+                        amsk[23].LoadFromINIString(value); k22.Content = amsk[23].GenerateHumanReadableString();
                     } else if (i == 23) {
-                        amsk[24].LoadFromINIString(test); k23.Content = amsk[24].GenerateHumanReadableString();
+                        amsk[24].LoadFromINIString(value); k23.Content = amsk[24].GenerateHumanReadableString();
                     } else if (i == 24) {
-                        amsk[25].LoadFromINIString(test); k24.Content = amsk[25].GenerateHumanReadableString();
+                        amsk[25].LoadFromINIString(value); k24.Content = amsk[25].GenerateHumanReadableString();
                     } else if (i == 25) {
-                        amsk[26].LoadFromINIString(test); k25.Content = amsk[26].GenerateHumanReadableString();
+                        amsk[26].LoadFromINIString(value); k25.Content = amsk[26].GenerateHumanReadableString();
                     } else if (i == 26) {
-                        amsk[27].LoadFromINIString(test); k26.Content = amsk[27].GenerateHumanReadableString();
+                        amsk[27].LoadFromINIString(value); k26.Content = amsk[27].GenerateHumanReadableString();
                     } else if (i == 52) {
                         // Key 3052 goes to slot 48, and keys 3029 onward resume at slot 28.
-                        amsk[48].LoadFromINIString(test); k52.Content = amsk[48].GenerateHumanReadableString();
+                        amsk[48].LoadFromINIString(value); k52.Content = amsk[48].GenerateHumanReadableString();
                     } else if (i == 29) {
-                        amsk[28].LoadFromINIString(test); k29.Content = amsk[28].GenerateHumanReadableString();
+                        amsk[28].LoadFromINIString(value); k29.Content = amsk[28].GenerateHumanReadableString();
                     } else if (i == 30) {
-                        amsk[29].LoadFromINIString(test); k30.Content = amsk[29].GenerateHumanReadableString();
+                        amsk[29].LoadFromINIString(value); k30.Content = amsk[29].GenerateHumanReadableString();
                     } else if (i == 31) {
-                        amsk[30].LoadFromINIString(test); k31.Content = amsk[30].GenerateHumanReadableString();
+                        amsk[30].LoadFromINIString(value); k31.Content = amsk[30].GenerateHumanReadableString();
                     } else if (i == 32) {
-                        amsk[31].LoadFromINIString(test); k32.Content = amsk[31].GenerateHumanReadableString();
+                        amsk[31].LoadFromINIString(value); k32.Content = amsk[31].GenerateHumanReadableString();
                     } else if (i == 33) {
-                        amsk[32].LoadFromINIString(test); k33.Content = amsk[32].GenerateHumanReadableString();
+                        amsk[32].LoadFromINIString(value); k33.Content = amsk[32].GenerateHumanReadableString();
                     } else if (i == 34) {
-                        amsk[33].LoadFromINIString(test); k34.Content = amsk[33].GenerateHumanReadableString();
+                        amsk[33].LoadFromINIString(value); k34.Content = amsk[33].GenerateHumanReadableString();
                     } else if (i == 35) {
-                        amsk[34].LoadFromINIString(test); k35.Content = amsk[34].GenerateHumanReadableString();
+                        amsk[34].LoadFromINIString(value); k35.Content = amsk[34].GenerateHumanReadableString();
                     } else if (i == 36) {
-                        amsk[35].LoadFromINIString(test); k36.Content = amsk[35].GenerateHumanReadableString();
+                        amsk[35].LoadFromINIString(value); k36.Content = amsk[35].GenerateHumanReadableString();
                     } else if (i == 37) {
-                        amsk[36].LoadFromINIString(test); k37.Content = amsk[36].GenerateHumanReadableString();
+                        amsk[36].LoadFromINIString(value); k37.Content = amsk[36].GenerateHumanReadableString();
                     } else if (i == 40) {
-                        amsk[38].LoadFromINIString(test); k40.Content = amsk[38].GenerateHumanReadableString();
+                        amsk[38].LoadFromINIString(value); k40.Content = amsk[38].GenerateHumanReadableString();
                     } else if (i == 41) {
-                        amsk[39].LoadFromINIString(test); k41.Content = amsk[39].GenerateHumanReadableString();
+                        amsk[39].LoadFromINIString(value); k41.Content = amsk[39].GenerateHumanReadableString();
                     } else if (i == 43) {
-                        amsk[40].LoadFromINIString(test); k43.Content = amsk[40].GenerateHumanReadableString();
+                        amsk[40].LoadFromINIString(value); k43.Content = amsk[40].GenerateHumanReadableString();
                     } else if (i == 44) {
-                        amsk[41].LoadFromINIString(test); k44.Content = amsk[41].GenerateHumanReadableString();
+                        amsk[41].LoadFromINIString(value); k44.Content = amsk[41].GenerateHumanReadableString();
                     } else if (i == 46) {
-                        amsk[42].LoadFromINIString(test); k46.Content = amsk[42].GenerateHumanReadableString();
+                        amsk[42].LoadFromINIString(value); k46.Content = amsk[42].GenerateHumanReadableString();
                     } else if (i == 47) {
-                        amsk[43].LoadFromINIString(test); k47.Content = amsk[43].GenerateHumanReadableString();
+                        amsk[43].LoadFromINIString(value); k47.Content = amsk[43].GenerateHumanReadableString();
                     } else if (i == 48) {
-                        amsk[44].LoadFromINIString(test); k48.Content = amsk[44].GenerateHumanReadableString();
+                        amsk[44].LoadFromINIString(value); k48.Content = amsk[44].GenerateHumanReadableString();
                     } else if (i == 49) {
-                        amsk[45].LoadFromINIString(test); k49.Content = amsk[45].GenerateHumanReadableString();
+                        amsk[45].LoadFromINIString(value); k49.Content = amsk[45].GenerateHumanReadableString();
                     } else if (i == 50) {
-                        amsk[46].LoadFromINIString(test); k50.Content = amsk[46].GenerateHumanReadableString();
+                        amsk[46].LoadFromINIString(value); k50.Content = amsk[46].GenerateHumanReadableString();
                     } else if (i == 51) {
-                        amsk[47].LoadFromINIString(test); k51.Content = amsk[47].GenerateHumanReadableString();
+                        amsk[47].LoadFromINIString(value); k51.Content = amsk[47].GenerateHumanReadableString();
                     } else if (i == 55) {
-                        amsk[51].LoadFromINIString(test); k55.Content = amsk[51].GenerateHumanReadableString();
+                        amsk[51].LoadFromINIString(value); k55.Content = amsk[51].GenerateHumanReadableString();
                     } else if (i == 56) {
-                        amsk[52].LoadFromINIString(test); k56.Content = amsk[52].GenerateHumanReadableString();
+                        amsk[52].LoadFromINIString(value); k56.Content = amsk[52].GenerateHumanReadableString();
                     } else if (i == 57) {
-                        amsk[53].LoadFromINIString(test); k57.Content = amsk[53].GenerateHumanReadableString();
+                        amsk[53].LoadFromINIString(value); k57.Content = amsk[53].GenerateHumanReadableString();
                     }
                 }
             }

@@ -21,9 +21,9 @@ namespace F4E
       // matching command slot and its settings label. The folder path is relative to the process
       // working directory, so it is created here if missing. An absent folder or file is not an
       // error; that controller simply contributes no mappings.
-      string pat = "Configurations\\F4E";
-      if (!Directory.Exists(pat))
-        Directory.CreateDirectory(pat);
+      string dir = "Configurations\\F4E";
+      if (!Directory.Exists(dir))
+        Directory.CreateDirectory(dir);
 
       // A single record object is reused for every record of every controller. Each record
       // overwrites all fields that the slot code uses, so values never leak between records that
@@ -38,7 +38,7 @@ namespace F4E
         // that controller's file: a missing file, a truncated read, a button or hat index the
         // device does not have, or an unknown axis name. Records applied before the failure stay
         // applied, and the loop moves on to the next controller.
-        BinaryReader bw = null;
+        BinaryReader br = null;
         try
         {
           // These defaults are reset once per controller, not once per record. axid and axinv are
@@ -55,11 +55,11 @@ namespace F4E
           kk.mods = new bool[3];
           // The file name is the device's instance GUID plus ".mlvz". Mappings therefore follow
           // the physical device instance, not its product name or its position in the list.
-          bw = new BinaryReader(File.Open("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid + ".mlvz", FileMode.Open));
+          br = new BinaryReader(File.Open("Configurations\\F4E\\" + InputMappingSystem2.Joysticks[n].Js.Information.InstanceGuid + ".mlvz", FileMode.Open));
           // The file starts with a 32-bit record count. A count of zero or less skips the loop and
           // leaves every slot untouched. A count larger than the number of stored records ends in
           // an end-of-stream exception, which the catch swallows.
-          int nk = bw.ReadInt32();
+          int nk = br.ReadInt32();
           // Each record is a fixed 20 bytes: 2 id, 1 bpov, 1 unused, 2 hid, 1 evb, 1 unused, 4
           // evp, 1 set, 3 modifiers, 2 axid, 1 axinv, 1 unused. All fields must be consumed in
           // exactly this order, including the unused bytes, or every later record is misaligned.
@@ -68,33 +68,33 @@ namespace F4E
             // The command id chooses the target slot. The id-to-slot mapping below is not uniform,
             // so look it up per block rather than assuming slot = id - 1. Ids that match no block
             // are read and ignored.
-            kk.id = bw.ReadInt16();
-            kk.bpov = bw.ReadBoolean();
+            kk.id = br.ReadInt16();
+            kk.bpov = br.ReadBoolean();
             // This byte is consumed only to keep alignment; its value is discarded.
-            bw.ReadBoolean();
+            br.ReadBoolean();
             // For a button, hid is 1-based and the blocks below subtract 1. For a hat switch, hid
             // is used directly as a 0-based hat index.
-            kk.hid = bw.ReadInt16();
+            kk.hid = br.ReadInt16();
             // evb == 0 is what sets brmod on the slot; any other value clears it.
-            kk.evb = bw.ReadByte();
+            kk.evb = br.ReadByte();
 
             // This is an alignment byte and is discarded.
-            bw.ReadByte();
+            br.ReadByte();
             // evp is the hat direction value. It is passed on only when bpov is set, cast to int;
             // for buttons, 0 is passed instead.
-            kk.evp = bw.ReadUInt32();
+            kk.evp = br.ReadUInt32();
             // set is used only by the panel-toggle blocks, where it becomes bmod. Every other
             // command hard-codes bmod.
-            kk.set = bw.ReadBoolean();
-            kk.mods[0] = bw.ReadBoolean(); // ctrl
-            kk.mods[1] = bw.ReadBoolean(); // alt
-            kk.mods[2] = bw.ReadBoolean(); // shift
+            kk.set = br.ReadBoolean();
+            kk.mods[0] = br.ReadBoolean(); // ctrl
+            kk.mods[1] = br.ReadBoolean(); // alt
+            kk.mods[2] = br.ReadBoolean(); // shift
             // axid is used only by the axis blocks (ids 39, 42 and 45). There, values 1 to 7
             // select a named axis.
-            kk.axid = bw.ReadInt16();
-            kk.axinv = bw.ReadBoolean();
+            kk.axid = br.ReadInt16();
+            kk.axinv = br.ReadBoolean();
             // This trailing byte is discarded and completes the 20-byte record.
-            bw.ReadBoolean();
+            br.ReadBoolean();
 
             // --flaps down--
             if (kk.id == 1)
@@ -875,11 +875,11 @@ namespace F4E
             }
           }
           // The reader is closed here when the whole file was read, and in the catch otherwise.
-          bw.Close(); bw.Dispose();
+          br.Close(); br.Dispose();
         }
         catch
         {
-          if (bw != null) bw.Dispose();
+          if (br != null) br.Dispose();
         }
       }
     }
