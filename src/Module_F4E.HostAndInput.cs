@@ -30,25 +30,19 @@ namespace F4E
             // Values longer than 19 characters are cut off at this buffer size, so only short
             // integers come back intact.
             StringBuilder ReturnedString = new StringBuilder(20);
-            int ReturnValue;
 
             // A missing file or key yields the default "0", which selects the first enumerated
             // device. Text that is not an integer makes Convert.ToInt32 throw a FormatException.
-            ReturnValue = GetPrivateProfileString("SOUNDS", "AOA", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
-            string out1 = ReturnedString.ToString();
-            aoatonedev = Convert.ToInt32(out1);
-            ReturnValue = GetPrivateProfileString("SOUNDS", "THROTTLE", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
-            string out2 = ReturnedString.ToString();
-            throttlegatedev = Convert.ToInt32(out2);
-            ReturnValue = GetPrivateProfileString("SOUNDS", "AIM9", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
-            string out3 = ReturnedString.ToString();
-            aim9tonedev = Convert.ToInt32(out3);
-            ReturnValue = GetPrivateProfileString("SOUNDS", "GUNFIRE", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
-            string out4 = ReturnedString.ToString();
-            gunfiredev = Convert.ToInt32(out4);
-            ReturnValue = GetPrivateProfileString("SOUNDS", "RWR", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
-            string out5 = ReturnedString.ToString();
-            rwralertdev = Convert.ToInt32(out5);
+            GetPrivateProfileString("SOUNDS", "AOA", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
+            aoatonedev = Convert.ToInt32(ReturnedString.ToString());
+            GetPrivateProfileString("SOUNDS", "THROTTLE", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
+            throttlegatedev = Convert.ToInt32(ReturnedString.ToString());
+            GetPrivateProfileString("SOUNDS", "AIM9", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
+            aim9tonedev = Convert.ToInt32(ReturnedString.ToString());
+            GetPrivateProfileString("SOUNDS", "GUNFIRE", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
+            gunfiredev = Convert.ToInt32(ReturnedString.ToString());
+            GetPrivateProfileString("SOUNDS", "RWR", "0", ReturnedString, 20, @"Configurations\F4E\Sounds.ini");
+            rwralertdev = Convert.ToInt32(ReturnedString.ToString());
 
             // These combo boxes are filled in ActivateModule before read_settings runs. Setting
             // SelectedIndex before that would have no items to select.

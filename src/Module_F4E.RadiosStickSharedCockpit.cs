@@ -96,39 +96,37 @@ namespace F4E
                 // keeps c_ch and adf_ch inside their 18 slots.
                 for (short u = 0; u < 20; u++)
                 {
-                    float ugg = u;
-                    uint ugu = (uint)u;
                     if (u < 18)
                     {
-                        if (ugg < 9)
+                        if (u < 9)
                         {
                             // Channels 0 to 8 step up by 2.00 from 118.50, giving 11850, 12050 and
                             // so on up to 13450.
-                            fradio.c_ch[u] = 11850f + ugg * 200f;
-                            rradio.c_ch[u] = 11850f + ugg * 200f;
+                            fradio.c_ch[u] = 11850f + u * 200f;
+                            rradio.c_ch[u] = 11850f + u * 200f;
                         }
                         else
                         {
                             // Channels 9 to 17 step down by 2.00 from 135.50, giving 13550 down to
                             // 12150.
-                            fradio.c_ch[u] = 13550f + (ugg - 9) * -200f;
-                            rradio.c_ch[u] = 13550f + (ugg - 9) * -200f;
+                            fradio.c_ch[u] = 13550f + (u - 9) * -200f;
+                            rradio.c_ch[u] = 13550f + (u - 9) * -200f;
                         }
                         // This gives 1000, 1500 and so on up to 9500, shown as 100.0 to 950.0.
-                        fradio.adf_ch[u] = 1000 + ugu * 500;
-                        rradio.adf_ch[u] = 1000 + ugu * 500;
+                        fradio.adf_ch[u] = 1000 + (uint)u * 500;
+                        rradio.adf_ch[u] = 1000 + (uint)u * 500;
                     }
-                    if (ugg < 10)
+                    if (u < 10)
                     {
                         // Entries 0 to 9 run from 11850 up to 13650.
-                        fradio.ac_ch[u] = 11850f + ugg * 200f;
-                        rradio.ac_ch[u] = 11850f + ugg * 200f;
+                        fradio.ac_ch[u] = 11850f + u * 200f;
+                        rradio.ac_ch[u] = 11850f + u * 200f;
                     }
                     else
                     {
                         // Entries 10 to 18 run from 11850 down to 10250.
-                        fradio.ac_ch[u] = 11850f + (ugg - 10) * -200f;
-                        rradio.ac_ch[u] = 11850f + (ugg - 10) * -200f;
+                        fradio.ac_ch[u] = 11850f + (u - 10) * -200f;
+                        rradio.ac_ch[u] = 11850f + (u - 10) * -200f;
                     }
                     // This overrides the value the descending branch computed for entry 19
                     // (10050).
@@ -138,8 +136,8 @@ namespace F4E
                         rradio.ac_ch[u] = 11900f;
                     }
                     // All 20 entries are set here, ending at 10500, which is shown as 1050.0.
-                    fradio.aadf_ch[u] = 1000 + ugu * 500;
-                    rradio.aadf_ch[u] = 1000 + ugu * 500;
+                    fradio.aadf_ch[u] = 1000 + (uint)u * 500;
+                    rradio.aadf_ch[u] = 1000 + (uint)u * 500;
                 }
 
                 // Following the same scaling, 12150 is shown as 121.50 and 12280 as 122.80.
