@@ -59,11 +59,11 @@ namespace F4E
           // The file starts with a 32-bit record count. A count of zero or less skips the loop and
           // leaves every slot untouched. A count larger than the number of stored records ends in
           // an end-of-stream exception, which the catch swallows.
-          int nk = br.ReadInt32();
+          int count = br.ReadInt32();
           // Each record is a fixed 20 bytes: 2 id, 1 bpov, 1 unused, 2 hid, 1 evb, 1 unused, 4
           // evp, 1 set, 3 modifiers, 2 axid, 1 axinv, 1 unused. All fields must be consumed in
           // exactly this order, including the unused bytes, or every later record is misaligned.
-          for (int k = 0; k < nk; k++)
+          for (int k = 0; k < count; k++)
           {
             // The command id chooses the target slot. The id-to-slot mapping below is not uniform,
             // so look it up per block rather than assuming slot = id - 1. Ids that match no block

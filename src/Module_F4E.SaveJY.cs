@@ -25,12 +25,12 @@ namespace F4E
         /// </summary>
         public void SaveJY()
         {
-            var c_path1 = "Configurations\\F4E";
+            var dir = "Configurations\\F4E";
 
             // File.Open below fails if the folder is missing, so it is created first.
-            if (!Directory.Exists(c_path1))
+            if (!Directory.Exists(dir))
             {
-                Directory.CreateDirectory(c_path1);
+                Directory.CreateDirectory(dir);
             }
 
 
@@ -60,13 +60,13 @@ namespace F4E
 
                 // A mapping only goes into the file of the controller it was captured on. Mappings
                 // whose GUID differs are skipped here and written on that controller's own pass.
-                Guid GIO = InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid;
+                Guid jguid = InputMappingSystem2.Joysticks[i].Js.Information.InstanceGuid;
 
                 // Layout of a button or hat record, in write order: function id (short), hat flag
                 // (bool), false, input id (short), release byte, zero byte, the GetData() value,
                 // the four flags bmod, cmod, amod and smod, then short 0 and two false bools.
                 // Every block below keeps this order and these widths.
-                if (amsj[0].HasEvent() && amsj[0].GetGuid() == GIO)
+                if (amsj[0].HasEvent() && amsj[0].GetGuid() == jguid)
                 {
                     // The function id is a fixed number tied to the cockpit function, not to the
                     // amsj index. The later blocks show the two drifting apart.
@@ -110,7 +110,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[1].HasEvent() && amsj[1].GetGuid() == GIO)
+                if (amsj[1].HasEvent() && amsj[1].GetGuid() == jguid)
                 {
                     bw.Write((short)2);
 
@@ -141,7 +141,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[2].HasEvent() && amsj[2].GetGuid() == GIO)
+                if (amsj[2].HasEvent() && amsj[2].GetGuid() == jguid)
                 {
                     // Slots 2 to 4 use ids 3001 to 3003 instead of continuing the small sequence.
                     // Slot 3's id also appears in the second-button record below.
@@ -175,7 +175,7 @@ namespace F4E
                 }
 
 
-                if (amsj[3].HasEvent() && amsj[3].GetGuid() == GIO)
+                if (amsj[3].HasEvent() && amsj[3].GetGuid() == jguid)
                 {
                     bw.Write((short)3002);
 
@@ -211,7 +211,7 @@ namespace F4E
                 // buttons. Every field repeats the record above except the input id, which comes
                 // from GetButton2ID() plus one. It is written only when GetButton2ID() is above -1,
                 // and it counts toward n like any other record.
-                if (amsj[3].HasEvent() && amsj[3].GetGuid() == GIO && amsj[3].multi_b && amsj[3].GetButton2ID() > -1)
+                if (amsj[3].HasEvent() && amsj[3].GetGuid() == jguid && amsj[3].multi_b && amsj[3].GetButton2ID() > -1)
                 {
                     bw.Write((short)3002);
 
@@ -243,7 +243,7 @@ namespace F4E
                 }
 
 
-                if (amsj[4].HasEvent() && amsj[4].GetGuid() == GIO)
+                if (amsj[4].HasEvent() && amsj[4].GetGuid() == jguid)
                 {
                     bw.Write((short)3003);
 
@@ -274,7 +274,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[5].HasEvent() && amsj[5].GetGuid() == GIO)
+                if (amsj[5].HasEvent() && amsj[5].GetGuid() == jguid)
                 {
                     // From here the function id is one below the amsj index: amsj[5] writes 4, and
                     // amsj[27] writes 26.
@@ -309,7 +309,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[6].HasEvent() && amsj[6].GetGuid() == GIO)
+                if (amsj[6].HasEvent() && amsj[6].GetGuid() == jguid)
                 {
                     bw.Write((short)5);
 
@@ -340,7 +340,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[7].HasEvent() && amsj[7].GetGuid() == GIO)
+                if (amsj[7].HasEvent() && amsj[7].GetGuid() == jguid)
                 {
                     bw.Write((short)6);
 
@@ -372,7 +372,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[8].HasEvent() && amsj[8].GetGuid() == GIO)
+                if (amsj[8].HasEvent() && amsj[8].GetGuid() == jguid)
                 {
                     bw.Write((short)7);
 
@@ -403,7 +403,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[9].HasEvent() && amsj[9].GetGuid() == GIO)
+                if (amsj[9].HasEvent() && amsj[9].GetGuid() == jguid)
                 {
                     bw.Write((short)8);
 
@@ -434,7 +434,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[10].HasEvent() && amsj[10].GetGuid() == GIO)
+                if (amsj[10].HasEvent() && amsj[10].GetGuid() == jguid)
                 {
                     bw.Write((short)9);
 
@@ -465,7 +465,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[11].HasEvent() && amsj[11].GetGuid() == GIO)
+                if (amsj[11].HasEvent() && amsj[11].GetGuid() == jguid)
                 {
                     bw.Write((short)10);
 
@@ -496,7 +496,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[12].HasEvent() && amsj[12].GetGuid() == GIO)
+                if (amsj[12].HasEvent() && amsj[12].GetGuid() == jguid)
                 {
                     bw.Write((short)11);
 
@@ -527,7 +527,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[13].HasEvent() && amsj[13].GetGuid() == GIO)
+                if (amsj[13].HasEvent() && amsj[13].GetGuid() == jguid)
                 {
                     bw.Write((short)12);
 
@@ -558,7 +558,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[14].HasEvent() && amsj[14].GetGuid() == GIO)
+                if (amsj[14].HasEvent() && amsj[14].GetGuid() == jguid)
                 {
                     bw.Write((short)13);
 
@@ -590,7 +590,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[15].HasEvent() && amsj[15].GetGuid() == GIO)
+                if (amsj[15].HasEvent() && amsj[15].GetGuid() == jguid)
                 {
                     bw.Write((short)14);
 
@@ -621,7 +621,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[16].HasEvent() && amsj[16].GetGuid() == GIO)
+                if (amsj[16].HasEvent() && amsj[16].GetGuid() == jguid)
                 {
                     bw.Write((short)15);
 
@@ -652,7 +652,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[17].HasEvent() && amsj[17].GetGuid() == GIO)
+                if (amsj[17].HasEvent() && amsj[17].GetGuid() == jguid)
                 {
                     bw.Write((short)16);
 
@@ -683,7 +683,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[18].HasEvent() && amsj[18].GetGuid() == GIO)
+                if (amsj[18].HasEvent() && amsj[18].GetGuid() == jguid)
                 {
                     bw.Write((short)17);
 
@@ -714,7 +714,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[19].HasEvent() && amsj[19].GetGuid() == GIO)
+                if (amsj[19].HasEvent() && amsj[19].GetGuid() == jguid)
                 {
                     bw.Write((short)18);
 
@@ -745,7 +745,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[20].HasEvent() && amsj[20].GetGuid() == GIO)
+                if (amsj[20].HasEvent() && amsj[20].GetGuid() == jguid)
                 {
                     bw.Write((short)19);
 
@@ -776,7 +776,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[49].HasEvent() && amsj[49].GetGuid() == GIO)
+                if (amsj[49].HasEvent() && amsj[49].GetGuid() == jguid)
                 {
                     // Slots 49 and 50 are written here, between slots 20 and 21. The file's record
                     // order follows the order of these blocks, not the index order.
@@ -809,7 +809,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[50].HasEvent() && amsj[50].GetGuid() == GIO)
+                if (amsj[50].HasEvent() && amsj[50].GetGuid() == jguid)
                 {
                     bw.Write((short)54);
 
@@ -840,7 +840,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[21].HasEvent() && amsj[21].GetGuid() == GIO)
+                if (amsj[21].HasEvent() && amsj[21].GetGuid() == jguid)
                 {
                     bw.Write((short)20);
 
@@ -871,7 +871,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[22].HasEvent() && amsj[22].GetGuid() == GIO)
+                if (amsj[22].HasEvent() && amsj[22].GetGuid() == jguid)
                 {
                     bw.Write((short)21);
 
@@ -902,7 +902,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[23].HasEvent() && amsj[23].GetGuid() == GIO)
+                if (amsj[23].HasEvent() && amsj[23].GetGuid() == jguid)
                 {
                     bw.Write((short)22);
 
@@ -933,7 +933,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[24].HasEvent() && amsj[24].GetGuid() == GIO)
+                if (amsj[24].HasEvent() && amsj[24].GetGuid() == jguid)
                 {
                     bw.Write((short)23);
 
@@ -964,7 +964,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[25].HasEvent() && amsj[25].GetGuid() == GIO)
+                if (amsj[25].HasEvent() && amsj[25].GetGuid() == jguid)
                 {
                     bw.Write((short)24);
 
@@ -995,7 +995,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[26].HasEvent() && amsj[26].GetGuid() == GIO)
+                if (amsj[26].HasEvent() && amsj[26].GetGuid() == jguid)
                 {
                     bw.Write((short)25);
 
@@ -1026,7 +1026,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[27].HasEvent() && amsj[27].GetGuid() == GIO)
+                if (amsj[27].HasEvent() && amsj[27].GetGuid() == jguid)
                 {
                     bw.Write((short)26);
 
@@ -1058,7 +1058,7 @@ namespace F4E
                 }
 
 
-                if (amsj[48].HasEvent() && amsj[48].GetGuid() == GIO)
+                if (amsj[48].HasEvent() && amsj[48].GetGuid() == jguid)
                 {
                     // Slot 48 lands between slots 27 and 28 in the file.
                     bw.Write((short)52);
@@ -1092,7 +1092,7 @@ namespace F4E
 
 
 
-                if (amsj[28].HasEvent() && amsj[28].GetGuid() == GIO)
+                if (amsj[28].HasEvent() && amsj[28].GetGuid() == jguid)
                 {
                     // From slot 28 the function id is one above the index: slot 28 writes 29, up
                     // to slot 37 writing 38.
@@ -1125,7 +1125,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[29].HasEvent() && amsj[29].GetGuid() == GIO)
+                if (amsj[29].HasEvent() && amsj[29].GetGuid() == jguid)
                 {
                     bw.Write((short)30);
 
@@ -1156,7 +1156,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[30].HasEvent() && amsj[30].GetGuid() == GIO)
+                if (amsj[30].HasEvent() && amsj[30].GetGuid() == jguid)
                 {
                     bw.Write((short)31);
 
@@ -1187,7 +1187,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[31].HasEvent() && amsj[31].GetGuid() == GIO)
+                if (amsj[31].HasEvent() && amsj[31].GetGuid() == jguid)
                 {
                     bw.Write((short)32);
 
@@ -1218,7 +1218,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[32].HasEvent() && amsj[32].GetGuid() == GIO)
+                if (amsj[32].HasEvent() && amsj[32].GetGuid() == jguid)
                 {
                     bw.Write((short)33);
 
@@ -1249,7 +1249,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[33].HasEvent() && amsj[33].GetGuid() == GIO)
+                if (amsj[33].HasEvent() && amsj[33].GetGuid() == jguid)
                 {
                     bw.Write((short)34);
 
@@ -1280,7 +1280,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[34].HasEvent() && amsj[34].GetGuid() == GIO)
+                if (amsj[34].HasEvent() && amsj[34].GetGuid() == jguid)
                 {
                     bw.Write((short)35);
 
@@ -1313,7 +1313,7 @@ namespace F4E
 
                 // This is the same two-button case as slot 3. A second record with function id 35
                 // is written, and its input id comes from GetButton2ID().
-                if (amsj[34].HasEvent() && amsj[34].GetGuid() == GIO && amsj[34].multi_b && amsj[34].GetButton2ID() > -1)
+                if (amsj[34].HasEvent() && amsj[34].GetGuid() == jguid && amsj[34].multi_b && amsj[34].GetButton2ID() > -1)
                 {
                     bw.Write((short)35);
 
@@ -1344,7 +1344,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[35].HasEvent() && amsj[35].GetGuid() == GIO)
+                if (amsj[35].HasEvent() && amsj[35].GetGuid() == jguid)
                 {
                     bw.Write((short)36);
 
@@ -1375,7 +1375,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[36].HasEvent() && amsj[36].GetGuid() == GIO)
+                if (amsj[36].HasEvent() && amsj[36].GetGuid() == jguid)
                 {
                     bw.Write((short)37);
 
@@ -1406,7 +1406,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[37].HasEvent() && amsj[37].GetGuid() == GIO)
+                if (amsj[37].HasEvent() && amsj[37].GetGuid() == jguid)
                 {
                     bw.Write((short)38);
 
@@ -1441,7 +1441,7 @@ namespace F4E
                 // keeps the common layout. The axis and its reverse flag go in the tail, where
                 // button records hold short 0 and false. The three amsja entries are written as
                 // ids 39, 42 and 45, interleaved between the button slots.
-                if (amsja[0].HasAxis() && amsja[0].GetGuid() == GIO)
+                if (amsja[0].HasAxis() && amsja[0].GetGuid() == jguid)
                 {
                     bw.Write((short)39);
 
@@ -1464,7 +1464,7 @@ namespace F4E
                     n++;
                 }
                 
-                if (amsj[38].HasEvent() && amsj[38].GetGuid() == GIO)
+                if (amsj[38].HasEvent() && amsj[38].GetGuid() == jguid)
                 {
                     bw.Write((short)40);
 
@@ -1496,7 +1496,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[39].HasEvent() && amsj[39].GetGuid() == GIO)
+                if (amsj[39].HasEvent() && amsj[39].GetGuid() == jguid)
                 {
                     bw.Write((short)41);
 
@@ -1527,7 +1527,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsja[1].HasAxis() && amsja[1].GetGuid() == GIO)
+                if (amsja[1].HasAxis() && amsja[1].GetGuid() == jguid)
                 {
                     bw.Write((short)42);
 
@@ -1549,7 +1549,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[40].HasEvent() && amsj[40].GetGuid() == GIO)
+                if (amsj[40].HasEvent() && amsj[40].GetGuid() == jguid)
                 {
                     bw.Write((short)43);
 
@@ -1580,7 +1580,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[41].HasEvent() && amsj[41].GetGuid() == GIO)
+                if (amsj[41].HasEvent() && amsj[41].GetGuid() == jguid)
                 {
                     bw.Write((short)44);
 
@@ -1611,7 +1611,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsja[2].HasAxis() && amsja[2].GetGuid() == GIO)
+                if (amsja[2].HasAxis() && amsja[2].GetGuid() == jguid)
                 {
                     bw.Write((short)45);
 
@@ -1633,7 +1633,7 @@ namespace F4E
                     n++;
                 }                
 
-                if (amsj[42].HasEvent() && amsj[42].GetGuid() == GIO)
+                if (amsj[42].HasEvent() && amsj[42].GetGuid() == jguid)
                 {
                     bw.Write((short)46);
 
@@ -1664,7 +1664,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[43].HasEvent() && amsj[43].GetGuid() == GIO)
+                if (amsj[43].HasEvent() && amsj[43].GetGuid() == jguid)
                 {
                     bw.Write((short)47);
 
@@ -1695,7 +1695,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[44].HasEvent() && amsj[44].GetGuid() == GIO)
+                if (amsj[44].HasEvent() && amsj[44].GetGuid() == jguid)
                 {
                     bw.Write((short)48);
 
@@ -1728,7 +1728,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[45].HasEvent() && amsj[45].GetGuid() == GIO)
+                if (amsj[45].HasEvent() && amsj[45].GetGuid() == jguid)
                 {
                     bw.Write((short)49);
 
@@ -1759,7 +1759,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[46].HasEvent() && amsj[46].GetGuid() == GIO)
+                if (amsj[46].HasEvent() && amsj[46].GetGuid() == jguid)
                 {
                     bw.Write((short)50);
 
@@ -1790,7 +1790,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[47].HasEvent() && amsj[47].GetGuid() == GIO)
+                if (amsj[47].HasEvent() && amsj[47].GetGuid() == jguid)
                 {
                     bw.Write((short)51);
 
@@ -1823,7 +1823,7 @@ namespace F4E
                 }
 
 
-                if (amsj[51].HasEvent() && amsj[51].GetGuid() == GIO)
+                if (amsj[51].HasEvent() && amsj[51].GetGuid() == jguid)
                 {
                     bw.Write((short)55);
 
@@ -1856,7 +1856,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[52].HasEvent() && amsj[52].GetGuid() == GIO)
+                if (amsj[52].HasEvent() && amsj[52].GetGuid() == jguid)
                 {
                     bw.Write((short)56);
 
@@ -1887,7 +1887,7 @@ namespace F4E
                     n++;
                 }
 
-                if (amsj[53].HasEvent() && amsj[53].GetGuid() == GIO)
+                if (amsj[53].HasEvent() && amsj[53].GetGuid() == jguid)
                 {
                     bw.Write((short)57);
 

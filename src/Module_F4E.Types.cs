@@ -10,7 +10,7 @@ using F4E.Properties;
 namespace F4E
 {
     /// <summary>
-    /// Interaction logic for F4E.xaml
+    /// Interaction logic for Module_F4E.xaml
     /// </summary>
     public partial class Module_F4E : UserControl
     {
